@@ -1,0 +1,333 @@
+namespace DVRClientTools {
+    using System;
+    using System.Collections;
+    using System.Threading;
+    using System.Runtime.InteropServices;
+    using ComTypes = System.Runtime.InteropServices.ComTypes;
+    // Define an event provider class that can be used to connect and disconnect
+    // a client event delegate to a COM event source.
+    internal sealed partial class IScreenEventsEx_EventProvider : IScreenEventsEx_Event, IDisposable {
+        private ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+        private ArrayList m_aEventSinkHelpers;
+        private ComTypes.IConnectionPoint m_ConnectionPoint;
+        private void Init() {
+            ComTypes.IConnectionPoint pICP = null;
+#pragma warning disable 618
+            Guid eventsGuid = new Guid(0x8BB42643u, 0x7AF9, 0x4BC4, 0xAE, 0xA6, 0x42, 0x81, 0x00, 0xD0, 0x4C, 0xD1);
+
+#pragma warning restore 618
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out pICP);
+            m_ConnectionPoint = ((ComTypes.IConnectionPoint)(pICP));
+            m_aEventSinkHelpers = new ArrayList();
+        }
+
+        public void add_OnPainting(IScreenEventsEx_OnPaintingEventHandler a) {
+            Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IScreenEventsEx_SinkHelper sinkHelper = new IScreenEventsEx_SinkHelper();
+                int dwCookie = 0;
+                m_ConnectionPoint.Advise(((object)(sinkHelper)), out dwCookie);
+                sinkHelper.m_dwCookie = dwCookie;
+                sinkHelper.m_OnPaintingDelegate = a;
+                m_aEventSinkHelpers.Add(((object)(sinkHelper)));
+            }
+            finally {
+                Monitor.Exit(this);
+            }
+        }
+
+        public void remove_OnPainting(IScreenEventsEx_OnPaintingEventHandler a) {
+            Monitor.Enter(this);
+            try {
+                if ((m_aEventSinkHelpers != null)) {
+                    int ic = m_aEventSinkHelpers.Count;
+                    int i = 0;
+                    if ((0 < ic)) {
+                        do {
+                            IScreenEventsEx_SinkHelper sinkHelper = ((IScreenEventsEx_SinkHelper)(m_aEventSinkHelpers[i]));
+                            if (((sinkHelper.m_OnPaintingDelegate != null)
+                                        && ((Delegate)(sinkHelper.m_OnPaintingDelegate)).Equals(((object)(a))))) {
+                                m_aEventSinkHelpers.RemoveAt(i);
+                                m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                                if ((ic > 1)) {
+                                    break;
+                                }
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                                break;
+                            }
+                            i = (i + 1);
+                        }
+                        while ((i < ic));
+                    }
+                }
+            }
+            finally {
+                Monitor.Exit(this);
+            }
+        }
+
+        public void add_OnConstructingGraph(IScreenEventsEx_OnConstructingGraphEventHandler a) {
+            Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IScreenEventsEx_SinkHelper sinkHelper = new IScreenEventsEx_SinkHelper();
+                int dwCookie = 0;
+                m_ConnectionPoint.Advise(((object)(sinkHelper)), out dwCookie);
+                sinkHelper.m_dwCookie = dwCookie;
+                sinkHelper.m_OnConstructingGraphDelegate = a;
+                m_aEventSinkHelpers.Add(((object)(sinkHelper)));
+            }
+            finally {
+                Monitor.Exit(this);
+            }
+        }
+
+        public void remove_OnConstructingGraph(IScreenEventsEx_OnConstructingGraphEventHandler a) {
+            Monitor.Enter(this);
+            try {
+                if ((m_aEventSinkHelpers != null)) {
+                    int ic = m_aEventSinkHelpers.Count;
+                    int i = 0;
+                    if ((0 < ic)) {
+                        do {
+                            IScreenEventsEx_SinkHelper sinkHelper = ((IScreenEventsEx_SinkHelper)(m_aEventSinkHelpers[i]));
+                            if (((sinkHelper.m_OnConstructingGraphDelegate != null)
+                                        && ((Delegate)(sinkHelper.m_OnConstructingGraphDelegate)).Equals(((object)(a))))) {
+                                m_aEventSinkHelpers.RemoveAt(i);
+                                m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                                if ((ic > 1)) {
+                                    break;
+                                }
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                                break;
+                            }
+                            i = (i + 1);
+                        }
+                        while ((i < ic));
+                    }
+                }
+            }
+            finally {
+                Monitor.Exit(this);
+            }
+        }
+
+        public void add_OnGraphConstructed(IScreenEventsEx_OnGraphConstructedEventHandler a) {
+            Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IScreenEventsEx_SinkHelper sinkHelper = new IScreenEventsEx_SinkHelper();
+                int dwCookie = 0;
+                m_ConnectionPoint.Advise(((object)(sinkHelper)), out dwCookie);
+                sinkHelper.m_dwCookie = dwCookie;
+                sinkHelper.m_OnGraphConstructedDelegate = a;
+                m_aEventSinkHelpers.Add(((object)(sinkHelper)));
+            }
+            finally {
+                Monitor.Exit(this);
+            }
+        }
+
+        public void remove_OnGraphConstructed(IScreenEventsEx_OnGraphConstructedEventHandler a) {
+            Monitor.Enter(this);
+            try {
+                if ((m_aEventSinkHelpers != null)) {
+                    int ic = m_aEventSinkHelpers.Count;
+                    int i = 0;
+                    if ((0 < ic)) {
+                        do {
+                            IScreenEventsEx_SinkHelper sinkHelper = ((IScreenEventsEx_SinkHelper)(m_aEventSinkHelpers[i]));
+                            if (((sinkHelper.m_OnGraphConstructedDelegate != null)
+                                        && ((Delegate)(sinkHelper.m_OnGraphConstructedDelegate)).Equals(((object)(a))))) {
+                                m_aEventSinkHelpers.RemoveAt(i);
+                                m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                                if ((ic > 1)) {
+                                    break;
+                                }
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                                break;
+                            }
+                            i = (i + 1);
+                        }
+                        while ((i < ic));
+                    }
+                }
+            }
+            finally {
+                Monitor.Exit(this);
+            }
+        }
+
+        public void add_OnSettingSample(IScreenEventsEx_OnSettingSampleEventHandler a) {
+            Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IScreenEventsEx_SinkHelper sinkHelper = new IScreenEventsEx_SinkHelper();
+                int dwCookie = 0;
+                m_ConnectionPoint.Advise(((object)(sinkHelper)), out dwCookie);
+                sinkHelper.m_dwCookie = dwCookie;
+                sinkHelper.m_OnSettingSampleDelegate = a;
+                m_aEventSinkHelpers.Add(((object)(sinkHelper)));
+            }
+            finally {
+                Monitor.Exit(this);
+            }
+        }
+
+        public void remove_OnSettingSample(IScreenEventsEx_OnSettingSampleEventHandler a) {
+            Monitor.Enter(this);
+            try {
+                if ((m_aEventSinkHelpers != null)) {
+                    int ic = m_aEventSinkHelpers.Count;
+                    int i = 0;
+                    if ((0 < ic)) {
+                        do {
+                            IScreenEventsEx_SinkHelper sinkHelper = ((IScreenEventsEx_SinkHelper)(m_aEventSinkHelpers[i]));
+                            if (((sinkHelper.m_OnSettingSampleDelegate != null)
+                                        && ((Delegate)(sinkHelper.m_OnSettingSampleDelegate)).Equals(((object)(a))))) {
+                                m_aEventSinkHelpers.RemoveAt(i);
+                                m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                                if ((ic > 1)) {
+                                    break;
+                                }
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                                break;
+                            }
+                            i = (i + 1);
+                        }
+                        while ((i < ic));
+                    }
+                }
+            }
+            finally {
+                Monitor.Exit(this);
+            }
+        }
+
+        public void add_OnConnectingGraphPins(IScreenEventsEx_OnConnectingGraphPinsEventHandler a) {
+            Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IScreenEventsEx_SinkHelper sinkHelper = new IScreenEventsEx_SinkHelper();
+                int dwCookie = 0;
+                m_ConnectionPoint.Advise(((object)(sinkHelper)), out dwCookie);
+                sinkHelper.m_dwCookie = dwCookie;
+                sinkHelper.m_OnConnectingGraphPinsDelegate = a;
+                m_aEventSinkHelpers.Add(((object)(sinkHelper)));
+            }
+            finally {
+                Monitor.Exit(this);
+            }
+        }
+
+        public void remove_OnConnectingGraphPins(IScreenEventsEx_OnConnectingGraphPinsEventHandler a) {
+            Monitor.Enter(this);
+            try {
+                if ((m_aEventSinkHelpers != null)) {
+                    int ic = m_aEventSinkHelpers.Count;
+                    int i = 0;
+                    if ((0 < ic)) {
+                        do {
+                            IScreenEventsEx_SinkHelper sinkHelper = ((IScreenEventsEx_SinkHelper)(m_aEventSinkHelpers[i]));
+                            if (((sinkHelper.m_OnConnectingGraphPinsDelegate != null)
+                                        && ((Delegate)(sinkHelper.m_OnConnectingGraphPinsDelegate)).Equals(((object)(a))))) {
+                                m_aEventSinkHelpers.RemoveAt(i);
+                                m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                                if ((ic > 1)) {
+                                    break;
+                                }
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                                break;
+                            }
+                            i = (i + 1);
+                        }
+                        while ((i < ic));
+                    }
+                }
+            }
+            finally {
+                Monitor.Exit(this);
+            }
+        }
+
+        public void add_OnGraphPinsConnected(IScreenEventsEx_OnGraphPinsConnectedEventHandler a) {
+            Monitor.Enter(this);
+            try {
+                if ((m_ConnectionPoint == null)) {
+                    Init();
+                }
+                IScreenEventsEx_SinkHelper sinkHelper = new IScreenEventsEx_SinkHelper();
+                int dwCookie = 0;
+                m_ConnectionPoint.Advise(((object)(sinkHelper)), out dwCookie);
+                sinkHelper.m_dwCookie = dwCookie;
+                sinkHelper.m_OnGraphPinsConnectedDelegate = a;
+                m_aEventSinkHelpers.Add(((object)(sinkHelper)));
+            }
+            finally {
+                Monitor.Exit(this);
+            }
+        }
+
+        public void remove_OnGraphPinsConnected(IScreenEventsEx_OnGraphPinsConnectedEventHandler a) {
+            Monitor.Enter(this);
+            try {
+                if ((m_aEventSinkHelpers != null)) {
+                    int ic = m_aEventSinkHelpers.Count;
+                    int i = 0;
+                    if ((0 < ic)) {
+                        do {
+                            IScreenEventsEx_SinkHelper sinkHelper = ((IScreenEventsEx_SinkHelper)(m_aEventSinkHelpers[i]));
+                            if (((sinkHelper.m_OnGraphPinsConnectedDelegate != null)
+                                        && ((Delegate)(sinkHelper.m_OnGraphPinsConnectedDelegate)).Equals(((object)(a))))) {
+                                m_aEventSinkHelpers.RemoveAt(i);
+                                m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                                if ((ic > 1)) {
+                                    break;
+                                }
+                                Marshal.ReleaseComObject(m_ConnectionPoint);
+                                m_ConnectionPoint = null;
+                                m_aEventSinkHelpers = null;
+                                break;
+                            }
+                            i = (i + 1);
+                        }
+                        while ((i < ic));
+                    }
+                }
+            }
+            finally {
+                Monitor.Exit(this);
+            }
+        }
+
+        public IScreenEventsEx_EventProvider(object container) {
+            m_ConnectionPointContainer = ((ComTypes.IConnectionPointContainer)(container));
+        }
+
+        public void Dispose() {
+          Finalize();
+          GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,26 @@
+namespace DVRClientKitModule {
+    using System.Runtime.InteropServices;
+    using System.Runtime.CompilerServices;
+    
+    
+    /// <summary>
+    /// Supporting interface for DVRClientKit.  Manipulate layouts
+    /// </summary>
+    [ComImport()]
+    [GuidAttribute("4AEAA332-7EBE-4BB9-9266-3FE3886E5D6C")]
+    [TypeLibTypeAttribute(((short)(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)))]
+    public interface ILayout {
+        
+        /// <summary>
+        /// Stores the layout.
+        /// </summary>
+        [DispId(((int)(2)))]
+        void Save();
+        
+        /// <summary>
+        /// Activates the layout.
+        /// </summary>
+        [DispId(((int)(3)))]
+        void Activate();
+    }
+}
