@@ -326,7 +326,7 @@ namespace DVRClientTools {
         }
 
         public void Dispose() {
-          Finalize();
+          typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
           GC.SuppressFinalize(this);
         }
     }
