@@ -1,6 +1,5 @@
 namespace DVRClientKitModule
 {
-    using DVRCodecs;
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;

@@ -3,7 +3,6 @@ namespace DVRClientKitModule
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using DVRCodecs;
     /// <summary>
     /// Top-level kit object; it creates and holds servers and raises _DVRClientKitEvents.
     /// </summary>
@@ -62,6 +61,9 @@ namespace DVRClientKitModule
         [MethodImpl(MethodImplOptions.InternalCall), DispId(10)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern ICkDownsampleFilter CreateDownsampleFilterForCScreen([In, MarshalAs(UnmanagedType.IUnknown)] object pScreenUnknown, [In] int nWidth, [In] int nHeight);
+
+        [DispId(11)]
+        public virtual extern bool AllowAutoConnect { [MethodImpl(MethodImplOptions.InternalCall), DispId(11)] get; [MethodImpl(MethodImplOptions.InternalCall), DispId(11)] [param: In] set; }
 
     }
 }

@@ -2,7 +2,6 @@ namespace DVRClientKitModule {
     using System;
     using System.Runtime.InteropServices;
     using System.Runtime.CompilerServices;
-    using DVRCLICODECSLib;
     
     
     /// <summary>

@@ -220,6 +220,8 @@ namespace DVRClientKitModule
     [ComImport, Guid("51A80B1C-947A-4B0D-B54F-BDC3D2EEBD53"), TypeLibType((short) 0x1040)]
     public interface ICkPtzComponent
     {
+        [DispId(1)]
+        ICkMediaDevice MediaDevice { [DispId(1), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; [DispId(1), MethodImpl(MethodImplOptions.InternalCall)] [param: In, MarshalAs(UnmanagedType.Interface)] set; }
         [DispId(2), MethodImpl(MethodImplOptions.InternalCall)]
         void Refresh();
     }
