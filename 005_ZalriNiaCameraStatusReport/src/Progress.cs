@@ -57,7 +57,7 @@ namespace ZalriNia.CameraStatusReport
         /// </summary>
         private static long RES_SUCCESS = 0x00000000;
         private static long AUTHENTIFICATION_ERROR = unchecked((int)0x81260002);
-        private static long TOO_BUSY = 0x8106001A;
+        private static long TOO_BUSY = unchecked((int)0x8106001A);
 
         public bool bError = false;                                                                      //Indicator for connection and session errors
         public bool bCamError = false;                                                                   //Indicator for camera issues
@@ -136,6 +136,7 @@ namespace ZalriNia.CameraStatusReport
                 ((date.Minute < 10) ? "0" + date.Minute : date.Minute.ToString()) + "-" +
                 ((date.Second < 10) ? "0" + date.Second : date.Second.ToString());
             sReportDateLabel = date.ToLongDateString();
+            sReportTimeLabel = date.ToLongTimeString();
 
             Start();
 
