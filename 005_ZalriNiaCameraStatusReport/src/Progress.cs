@@ -297,6 +297,10 @@ namespace ZalriNia.CameraStatusReport
                     iCurrServerID = i;
                     break;
                 }
+                else
+                {
+                    itm = null;
+                }
             }
 
             Log.Debug(this, "Result: " + itm);
