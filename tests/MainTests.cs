@@ -1,3 +1,6 @@
+using System;
+using System.Diagnostics;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,6 +12,40 @@ namespace ZalriNia.CameraStatusReport.Tests
         {
             Log.Initialize(null);
             HList.hostList.Clear();
+        }
+
+        private class Capture : TraceListener
+        {
+            public string Text = "";
+            public override void Write(string message) { Text += message; }
+            public override void WriteLine(string message) { Text += message + "\n"; }
+        }
+
+        /// <summary>
+        /// The entry point starts the log and opens the Main window with the report folder from
+        /// the command line.
+        /// </summary>
+        [Fact]
+        public void StartLogsAndOpensMainWithTheReportFolder()
+        {
+            string folder = null;
+            Dialogs.Answer<Main>(main =>
+            {
+                folder = (string)typeof(Main).GetField("reportFolder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+                main.BeginInvoke(new Action(main.Close));
+            });
+            Capture capture = new Capture();
+            Trace.Listeners.Add(capture);
+            try
+            {
+                typeof(Main).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "/srv/reports" } });
+            }
+            finally
+            {
+                Trace.Listeners.Remove(capture);
+            }
+            Assert.Equal("/srv/reports", folder);
+            Assert.Contains("<<< Logging started >>>", capture.Text);
         }
 
         /// <summary>
