@@ -8,7 +8,7 @@ namespace ZalriNia.CameraStatusReport.Tests
 {
     public class LogTests
     {
-        private class Capture : TraceListener
+        internal class Capture : TraceListener
         {
             public readonly List<string> Lines = new List<string>();
             public override void Write(string message) { }

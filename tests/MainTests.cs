@@ -14,13 +14,6 @@ namespace ZalriNia.CameraStatusReport.Tests
             HList.hostList.Clear();
         }
 
-        private class Capture : TraceListener
-        {
-            public string Text = "";
-            public override void Write(string message) { Text += message; }
-            public override void WriteLine(string message) { Text += message + "\n"; }
-        }
-
         /// <summary>
         /// The entry point starts the log and opens the Main window with the report folder from
         /// the command line.
@@ -34,7 +27,7 @@ namespace ZalriNia.CameraStatusReport.Tests
                 folder = (string)typeof(Main).GetField("reportFolder", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
                 main.BeginInvoke(new Action(main.Close));
             });
-            Capture capture = new Capture();
+            LogTests.Capture capture = new LogTests.Capture();
             Trace.Listeners.Add(capture);
             try
             {
@@ -45,7 +38,7 @@ namespace ZalriNia.CameraStatusReport.Tests
                 Trace.Listeners.Remove(capture);
             }
             Assert.Equal("/srv/reports", folder);
-            Assert.Contains("<<< Logging started >>>", capture.Text);
+            Assert.Contains(capture.Lines, line => line.EndsWith("<<< Logging started >>>"));
         }
 
         /// <summary>

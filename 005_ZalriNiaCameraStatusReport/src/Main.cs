@@ -81,10 +81,6 @@ namespace ZalriNia.CameraStatusReport
 
         private void btnEdit_Click(object sender, EventArgs e)
         {
-            if (listHosts.SelectedItems.Count == 0)
-            {
-                return;
-            }
             ServerConfig config = (ServerConfig)listHosts.SelectedItems[0].Tag;
             AddHost dlg = new AddHost();
             dlg.hostName = config.Name;
@@ -107,10 +103,6 @@ namespace ZalriNia.CameraStatusReport
 
         private void btnRemove_Click(object sender, EventArgs e)
         {
-            if (listHosts.SelectedItems.Count == 0)
-            {
-                return;
-            }
             HList.hostList.Remove(listHosts.SelectedItems[0].Tag);
             UpdateHostList();
         }
