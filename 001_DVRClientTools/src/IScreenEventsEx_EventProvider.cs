@@ -325,6 +325,25 @@ namespace DVRClientTools {
             m_ConnectionPointContainer = ((ComTypes.IConnectionPointContainer)(container));
         }
 
+        /// <summary>
+        /// Unadvises every sink that is still subscribed and releases the connection point, so the
+        /// component stops calling handlers that were never removed. Dispose runs it at once.
+        /// </summary>
+        ~IScreenEventsEx_EventProvider() {
+            lock (this) {
+                try {
+                    if (m_ConnectionPoint != null) {
+                        foreach (IScreenEventsEx_SinkHelper helper in m_aEventSinkHelpers) {
+                            m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(m_ConnectionPoint);
+                    }
+                }
+                catch (System.Exception) {
+                }
+            }
+        }
+
         public void Dispose() {
           typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
           GC.SuppressFinalize(this);

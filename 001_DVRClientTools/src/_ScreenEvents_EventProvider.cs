@@ -642,6 +642,31 @@ namespace DVRClientTools
             this.m_ConnectionPointContainer = (IConnectionPointContainer) container;
         }
 
+        /// <summary>
+        /// Unadvises every sink that is still subscribed and releases the connection point, so the
+        /// component stops calling handlers that were never removed. Dispose runs it at once.
+        /// </summary>
+        ~_ScreenEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        foreach (_ScreenEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+                        {
+                            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
         public void Dispose()
         {
             typeof(object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);

@@ -511,6 +511,31 @@ namespace DVRClientKitModule
         }
 
         /// <summary>
+        /// Unadvises every sink that is still subscribed and releases the connection point, so the
+        /// component stops calling handlers that were never removed. Dispose runs it at once.
+        /// </summary>
+        ~IDocumentEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        foreach (IDocumentEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+                        {
+                            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
+        /// <summary>
         /// Runs the finalizer's cleanup now, then stops the garbage collector from running it a
         /// second time.
         /// </summary>

@@ -413,11 +413,37 @@ namespace DVRClientKitModule
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
+        /// <summary>
+        /// Unadvises every sink that is still subscribed and releases the connection point, so the
+        /// component stops calling handlers that were never removed. Dispose runs it at once.
+        /// </summary>
+        ~_DVRClientKitEvents_EventProvider()
+        {
+            lock (this)
+            {
+                try
+                {
+                    if (this.m_ConnectionPoint != null)
+                    {
+                        foreach (_DVRClientKitEvents_SinkHelper helper in this.m_aEventSinkHelpers)
+                        {
+                            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        }
+                        Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+        }
+
         [SuppressMessage("Microsoft.Design", "CA1063")]
         public void Dispose()
         {
-            // Only finalization is suppressed here. Subscriptions that are still advised stay in
-            // the helper list.
+            // Runs the finalizer's cleanup now, then stops the garbage collector from running it
+            // a second time.
+            typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             GC.SuppressFinalize(this);
         }
 

@@ -249,6 +249,25 @@ namespace DVRClientKitModule {
             this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(container));
         }
         
+        /// <summary>
+        /// Unadvises every sink that is still subscribed and releases the connection point, so the
+        /// component stops calling handlers that were never removed. Dispose runs it at once.
+        /// </summary>
+        ~IServersEvents_EventProvider() {
+            lock (this) {
+                try {
+                    if (this.m_ConnectionPoint != null) {
+                        foreach (IServersEvents_SinkHelper helper in this.m_aEventSinkHelpers) {
+                            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        }
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    }
+                }
+                catch (System.Exception) {
+                }
+            }
+        }
+
         public void Dispose() {
             typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
@@ -538,6 +557,25 @@ namespace DVRClientKitModule {
             this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(container));
         }
         
+        /// <summary>
+        /// Unadvises every sink that is still subscribed and releases the connection point, so the
+        /// component stops calling handlers that were never removed. Dispose runs it at once.
+        /// </summary>
+        ~ILayoutsEvents_EventProvider() {
+            lock (this) {
+                try {
+                    if (this.m_ConnectionPoint != null) {
+                        foreach (ILayoutsEvents_SinkHelper helper in this.m_aEventSinkHelpers) {
+                            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        }
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    }
+                }
+                catch (System.Exception) {
+                }
+            }
+        }
+
         public void Dispose() {
             typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);
@@ -676,6 +714,25 @@ namespace DVRClientKitModule {
             this.m_ConnectionPointContainer = ((System.Runtime.InteropServices.ComTypes.IConnectionPointContainer)(container));
         }
         
+        /// <summary>
+        /// Unadvises every sink that is still subscribed and releases the connection point, so the
+        /// component stops calling handlers that were never removed. Dispose runs it at once.
+        /// </summary>
+        ~_ScreenOverlayEvents_EventProvider() {
+            lock (this) {
+                try {
+                    if (this.m_ConnectionPoint != null) {
+                        foreach (_ScreenOverlayEvents_SinkHelper helper in this.m_aEventSinkHelpers) {
+                            this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                        }
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    }
+                }
+                catch (System.Exception) {
+                }
+            }
+        }
+
         public void Dispose() {
             typeof(object).GetMethod("Finalize", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(this, null);
             System.GC.SuppressFinalize(this);

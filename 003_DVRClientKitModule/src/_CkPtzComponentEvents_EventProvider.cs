@@ -92,6 +92,31 @@ namespace DVRClientKitModule
     		m_ConnectionPointContainer = (IConnectionPointContainer) container;
     	}
 
+    	/// <summary>
+    	/// Unadvises every sink that is still subscribed and releases the connection point, so the
+    	/// component stops calling handlers that were never removed. Dispose runs it at once.
+    	/// </summary>
+    	~_CkPtzComponentEvents_EventProvider()
+    	{
+    		lock (this)
+    		{
+    			try
+    			{
+    				if (m_ConnectionPoint != null)
+    				{
+    					foreach (_CkPtzComponentEvents_SinkHelper helper in m_aEventSinkHelpers)
+    					{
+    						m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+    					}
+    					Marshal.ReleaseComObject(m_ConnectionPoint);
+    				}
+    			}
+    			catch (Exception)
+    			{
+    			}
+    		}
+    	}
+
     	public void Dispose()
     	{
     		typeof(object).GetMethod("Finalize", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
