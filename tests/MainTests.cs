@@ -102,6 +102,7 @@ namespace ZalriNia.CameraStatusReport.Tests
         [InlineData("Office", "", "", "Server name \"Office\" is already used.\n\"Host/IP\" field is mandatory.\n\"Port\" field is mandatory.\n")]
         [InlineData("", "dvr2.local", "0", "\"Port\" value must be > 0.\n")]
         [InlineData("Annex", "dvr2.local", "80a", "\"Port\" must be number.\n")]
+        [InlineData("Annex", "dvr2.local", "99999999999", "\"Port\" must be number.\n")]
         [InlineData("Annex", "dvr2.local", "8080", null)]
         public void AddHostValidatesAllFieldsInOneMessage(string name, string host, string port, string expected)
         {

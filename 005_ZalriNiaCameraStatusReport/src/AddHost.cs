@@ -92,8 +92,8 @@ namespace ZalriNia.CameraStatusReport
             }
             try
             {
-                // Port "0" or "-5" fails the range check and "abc" fails parsing. The empty case
-                // was already reported above.
+                // Port "0" or "-5" fails the range check, and "abc" or a value beyond the int range
+                // fails parsing. The empty case was already reported above.
                 if (txtfieldPort.Text != "")
                 {
                     if (int.Parse(txtfieldPort.Text) <= 0)
@@ -103,7 +103,7 @@ namespace ZalriNia.CameraStatusReport
                     }
                 }
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 bError = true;
                 strtmp += "\"Port\" must be number.\n";
