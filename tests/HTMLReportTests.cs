@@ -91,7 +91,8 @@ namespace ZalriNia.CameraStatusReport.Tests
 
         /// <summary>
         /// The page is written as folder/stamp.html and the results are cleared for the next
-        /// scan; a missing folder is reported and the results are cleared all the same.
+        /// scan; a missing folder or a file that cannot be written is reported and the results
+        /// are cleared all the same.
         /// </summary>
         [Fact]
         public void SaveReportWritesPageOrReportsMissingFolder()
@@ -113,6 +114,13 @@ namespace ZalriNia.CameraStatusReport.Tests
                 string missing = Path.Combine(folder, "missing");
                 HTMLReport.saveReport(missing, "ScanReport_2", "", "");
                 Assert.Contains("Reports folder \"" + missing + "\" is not avalable!", messages);
+                Assert.Empty(HTMLReport.serversResultsArray);
+
+                Server("Down [dvr3]", false);
+                Directory.CreateDirectory(Path.Combine(folder, "ScanReport_3.html"));
+                messages.Clear();
+                HTMLReport.saveReport(folder, "ScanReport_3", "", "");
+                Assert.Contains("Reports folder \"" + folder + "\" is not avalable!", messages);
                 Assert.Empty(HTMLReport.serversResultsArray);
             }
         }

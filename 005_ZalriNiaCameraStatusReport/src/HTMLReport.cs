@@ -236,14 +236,16 @@ namespace ZalriNia.CameraStatusReport
             try
             {
                 // StreamWriter writes UTF-8 by default, which matches the charset in the meta tag.
-                TextWriter tw = new StreamWriter(path + "/" + fileName); //We save the file
-                tw.WriteLine(SummaryReport); //We save the Server Scan results
-                tw.Close();
+                using (TextWriter tw = new StreamWriter(path + "/" + fileName)) //We save the file
+                {
+                    tw.WriteLine(SummaryReport); //We save the Server Scan results
+                }
             }
-            catch (DirectoryNotFoundException)
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
             {
-                // Only a missing folder is reported here. The state is still cleared afterwards
-                // and the open attempt is still made.
+                // A missing folder, a folder that cannot be written or any other IO failure is
+                // reported here. The state is still cleared afterwards and the open attempt is
+                // still made.
                 MessageBox.Show("Reports folder \"" + path + "\" is not avalable!", "Report Save Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
