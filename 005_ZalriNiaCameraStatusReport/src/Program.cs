@@ -32,11 +32,13 @@ namespace ZalriNia.CameraStatusReport
 				if (val != null) int.TryParse(val.ToString(), out localeId);
 			}
 
-			// Zero means no usable value was found, so the machine-wide key is tried next.
+			// Zero means no usable value was found, so the machine-wide key is tried next. It is
+			// only read, as a user who is not an administrator may not write it; a missing key
+			// leaves rk null.
 			if (localeId == 0)
 			{
-				rk = Registry.LocalMachine.CreateSubKey("Software").CreateSubKey("A&H").CreateSubKey("LuxRiot");
-				rkLocale = rk.OpenSubKey("Locale");
+				rk = Registry.LocalMachine.OpenSubKey("Software\\A&H\\LuxRiot");
+				rkLocale = rk?.OpenSubKey("Locale");
 				if (rkLocale != null)
 				{
 					object val = rkLocale.GetValue("Default");
