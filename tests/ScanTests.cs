@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ClientKitHost;
 using Xunit;
@@ -81,6 +82,8 @@ namespace ZalriNia.CameraStatusReport.Tests
             Assert.Equal("Show results", button.Text);
             Assert.Equal(DialogResult.OK, button.DialogResult);
             Assert.Equal(new object[] { 0, 1 }, progress.arrUncheckServers.ToArray());
+            // Roof's notification left the server while its snapshot timeout ran: it must not run on.
+            Assert.False(((Timer)typeof(Progress).GetField("timeoutTimer", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(progress)).Enabled);
 
             Assert.Equal(2, HTMLReport.serversResultsArray.Count);
             ServerResults good = HTMLReport.serversResultsArray[0];
@@ -88,15 +91,13 @@ namespace ZalriNia.CameraStatusReport.Tests
             Assert.True(good.connectionResults);
             Assert.Equal("", good.errorMessage);
             Assert.Equal("", good.errorTimeMessage);
-            // Recording state and archive age only for the cameras they are read for: the others
-            // keep those of the camera before them (OnServerConnected declares them outside its
-            // camera loop), which the report hides.
+            // A disabled or not-recording camera after a recording one keeps neither its
+            // recording flag nor its archive age.
             Assert.Equal(
-                new[] { "Entrance True True True 00:02:00 ", "Loading dock False - False - ",
-                    "Storage room True False False - ", "Parking lot True True True 01:35:00 ",
+                new[] { "Entrance True True True 00:02:00 ", "Loading dock False False False 00:00:00 ",
+                    "Storage room True False False 00:00:00 ", "Parking lot True True True 01:35:00 ",
                     "Back yard True True True 00:00:00 Archive is not available", "Roof True True False 00:01:00 " },
-                good.aCamerasResults.Select(c => string.Join(" ", c.name, c.enabled, c.enabled ? c.recEnabled.ToString() : "-",
-                    c.liveVideoActive, c.enabled && c.recEnabled ? c.archiveAge.ToString() : "-", c.errorArchiveAge)));
+                good.aCamerasResults.Select(c => string.Join(" ", c.name, c.enabled, c.recEnabled, c.liveVideoActive, c.archiveAge, c.errorArchiveAge)));
             Assert.Equal(kit.GetExceptionDescription(StandInKit.NoVideo) + "\n", good.aCamerasResults[5].camera.errStr);
             Assert.Equal("", good.aCamerasResults[0].camera.errStr);
 
@@ -190,6 +191,22 @@ namespace ZalriNia.CameraStatusReport.Tests
                 Assert.False(progress.bScanIsFinished);
                 Assert.Empty(results);
             }
+        }
+
+        /// <summary>
+        /// With no server checked, the scan connects nothing and records nothing.
+        /// </summary>
+        [Fact]
+        public void NoCheckedServerConnectsNothing()
+        {
+            HList.AddItem("Small", "dvr-small.local", "8080", "admin", "");
+            ((ServerConfig)HList.hostList[0]).Check = false;
+            StartScan(false, false, false);
+            Application.DoEvents();
+
+            Assert.Equal(DialogResult.None, progress.DialogResult);
+            Assert.Empty(HTMLReport.serversResultsArray);
+            Assert.Empty(progress.arrUncheckServers);
         }
 
         /// <summary>

@@ -502,8 +502,12 @@ namespace ZalriNia.CameraStatusReport
                     for (int j = 0; j < camArray.GetLongLength(0); j++)
                     {
                         // j counts every position in the device array, including null and disabled
-                        // entries, so file names built from it stay distinct on one server.
+                        // entries, so file names built from it stay distinct on one server. A
+                        // camera's recording flag and archive age start out false and zero, so a
+                        // disabled or not-recording camera never keeps those of the one before it.
                         camErrStr = "";
+                        bRecording = false;
+                        timeDiff = new TimeSpan();
 
                         tmpCam = (ICkMediaDevice)camArray.GetValue(j);
                         if (tmpCam != null)
@@ -786,7 +790,8 @@ namespace ZalriNia.CameraStatusReport
                         if (!isCamsLeft())
                         {
                             // isCamsLeft runs before this camera is marked done, so the timer
-                            // stops here only if every camera was already handled.
+                            // stops here only if every camera was already handled. Otherwise
+                            // OnServerDisconnected stops it, after the disconnect below.
                             timeoutTimer.Stop();
                         }
 
@@ -847,6 +852,9 @@ namespace ZalriNia.CameraStatusReport
                 }
 
                 currServerDone = true;
+                // The server is left here, however it ended, so the snapshot timeout that was
+                // started for it must not run on into the next server.
+                timeoutTimer.Stop();
                 UpdateProgressBar(null);
 
                 if (res != RES_SUCCESS)
