@@ -40,6 +40,7 @@ namespace ZalriNia {
 		private static bool _initialized = false;
 		private static string _filePath = null;
 		private static StreamWriter _logFile = null;
+		private static readonly object _fileLock = new object();
 		private static Listener _listener = null;
 
 		public static void AddListener(Listener listener)
@@ -136,8 +137,17 @@ namespace ZalriNia {
 
 				if (FileLevel >= (int) msgType)
 				{
-					if (_logFile == null) _logFile = new StreamWriter(_filePath) { AutoFlush = true };
-					_logFile.WriteLine(result);
+					// One thread at a time opens and writes the file. A file that cannot be opened
+					// loses its own line only, not the trace output or the listener call.
+					lock (_fileLock)
+					{
+						try
+						{
+							if (_logFile == null) _logFile = new StreamWriter(_filePath) { AutoFlush = true };
+							_logFile.WriteLine(result);
+						}
+						catch { }
+					}
 				}
 				
 				if (DebugOutputLevel >= (int)msgType)
