@@ -34,15 +34,15 @@ namespace DVRClientKitModule
         /// </summary>
         private void Init()
         {
-            IConnectionPoint point1;
+            IConnectionPoint point;
             Guid g;
             // The Guid byte order follows the Guid(byte[]) constructor layout, so the bytes must
             // not be reordered.
             g = new Guid(new byte[] { 252, 74, 75, 113, 188, 3, 15, 71, 131, 162, 224, 232, 244, 73, 115, 131 });
             // Throws if the container has no connection point for this interface; in that case no
             // field below is assigned.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out point1);
-            this.m_ConnectionPoint = (IConnectionPoint) point1;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out point);
+            this.m_ConnectionPoint = point;
             // Starts with a fresh list, because a remove of the last subscription discards the
             // previous one.
             this.m_aEventSinkHelpers = new ArrayList();
@@ -53,8 +53,8 @@ namespace DVRClientKitModule
         /// </summary>
         public void add_OnFilenameChanged(IDocumentEvents_OnFilenameChangedEventHandler handler)
         {
-            IDocumentEvents_SinkHelper helper1;
-            int num1;
+            IDocumentEvents_SinkHelper helper;
+            int cookie;
             // Every add and remove locks this instance, so the connection point and list change
             // together.
             Monitor.Enter(this);
@@ -64,16 +64,16 @@ namespace DVRClientKitModule
                 {
                     this.Init();
                 }
-                helper1 = new IDocumentEvents_SinkHelper();
-                num1 = 0;
+                helper = new IDocumentEvents_SinkHelper();
+                cookie = 0;
                 // Advise runs before the helper is stored. If Advise throws, nothing is added to
                 // the list and no cookie is kept.
-                this.m_ConnectionPoint.Advise(helper1, out num1);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 // The cookie is the only way to Unadvise this sink later, so it is kept on the
                 // helper.
-                helper1.m_dwCookie = num1;
-                helper1.m_OnFilenameChangedDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper1);
+                helper.m_dwCookie = cookie;
+                helper.m_OnFilenameChangedDelegate = handler;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {
@@ -87,9 +87,9 @@ namespace DVRClientKitModule
         /// </summary>
         public void remove_OnFilenameChanged(IDocumentEvents_OnFilenameChangedEventHandler handler)
         {
-            int num1;
-            int num2;
-            IDocumentEvents_SinkHelper helper1;
+            int count;
+            int i;
+            IDocumentEvents_SinkHelper helper;
             Monitor.Enter(this);
             try
             {
@@ -97,25 +97,25 @@ namespace DVRClientKitModule
                 // because the last subscription was removed.
                 if (this.m_aEventSinkHelpers != null)
                 {
-                    num1 = this.m_aEventSinkHelpers.Count;
-                    num2 = 0;
-                    if (num2 < num1)
+                    count = this.m_aEventSinkHelpers.Count;
+                    i = 0;
+                    if (i < count)
                     {
                         do
                         {
-                            helper1 = (IDocumentEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
+                            helper = (IDocumentEvents_SinkHelper) this.m_aEventSinkHelpers[i];
                             // Only helpers holding this event kind's delegate are compared.
                             // Helpers for other events leave this field null and are skipped.
-                            if ((helper1.m_OnFilenameChangedDelegate != null) && helper1.m_OnFilenameChangedDelegate.Equals(handler))
+                            if ((helper.m_OnFilenameChangedDelegate != null) && helper.m_OnFilenameChangedDelegate.Equals(handler))
                             {
                                 // The helper leaves the list before Unadvise. If Unadvise throws,
                                 // the entry is already gone but the COM connection may stay.
-                                this.m_aEventSinkHelpers.RemoveAt(num2);
-                                this.m_ConnectionPoint.Unadvise(helper1.m_dwCookie);
-                                // num1 is the count taken before the removal. A value above 1
+                                this.m_aEventSinkHelpers.RemoveAt(i);
+                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                // count was taken before the removal. A value above 1
                                 // means other subscriptions of any event kind remain, so the
                                 // connection point stays in use.
-                                if (num1 > 1)
+                                if (count > 1)
                                 {
                                     break;
                                 }
@@ -126,9 +126,9 @@ namespace DVRClientKitModule
                                 this.m_aEventSinkHelpers = null;
                                 break;
                             }
-                            num2++;
+                            i++;
                         }
-                        while (num2 < num1);
+                        while (i < count);
                     }
                 }
             }
@@ -144,8 +144,8 @@ namespace DVRClientKitModule
         /// </summary>
         public void add_OnDirtyChanged(IDocumentEvents_OnDirtyChangedEventHandler handler)
         {
-            IDocumentEvents_SinkHelper helper1;
-            int num1;
+            IDocumentEvents_SinkHelper helper;
+            int cookie;
             Monitor.Enter(this);
             try
             {
@@ -153,12 +153,12 @@ namespace DVRClientKitModule
                 {
                     this.Init();
                 }
-                helper1 = new IDocumentEvents_SinkHelper();
-                num1 = 0;
-                this.m_ConnectionPoint.Advise(helper1, out num1);
-                helper1.m_dwCookie = num1;
-                helper1.m_OnDirtyChangedDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper1);
+                helper = new IDocumentEvents_SinkHelper();
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_OnDirtyChangedDelegate = handler;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {
@@ -171,26 +171,26 @@ namespace DVRClientKitModule
         /// </summary>
         public void remove_OnDirtyChanged(IDocumentEvents_OnDirtyChangedEventHandler handler)
         {
-            int num1;
-            int num2;
-            IDocumentEvents_SinkHelper helper1;
+            int count;
+            int i;
+            IDocumentEvents_SinkHelper helper;
             Monitor.Enter(this);
             try
             {
                 if (this.m_aEventSinkHelpers != null)
                 {
-                    num1 = this.m_aEventSinkHelpers.Count;
-                    num2 = 0;
-                    if (num2 < num1)
+                    count = this.m_aEventSinkHelpers.Count;
+                    i = 0;
+                    if (i < count)
                     {
                         do
                         {
-                            helper1 = (IDocumentEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
-                            if ((helper1.m_OnDirtyChangedDelegate != null) && helper1.m_OnDirtyChangedDelegate.Equals(handler))
+                            helper = (IDocumentEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                            if ((helper.m_OnDirtyChangedDelegate != null) && helper.m_OnDirtyChangedDelegate.Equals(handler))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num2);
-                                this.m_ConnectionPoint.Unadvise(helper1.m_dwCookie);
-                                if (num1 > 1)
+                                this.m_aEventSinkHelpers.RemoveAt(i);
+                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                if (count > 1)
                                 {
                                     break;
                                 }
@@ -199,9 +199,9 @@ namespace DVRClientKitModule
                                 this.m_aEventSinkHelpers = null;
                                 break;
                             }
-                            num2++;
+                            i++;
                         }
-                        while (num2 < num1);
+                        while (i < count);
                     }
                 }
             }
@@ -216,8 +216,8 @@ namespace DVRClientKitModule
         /// </summary>
         public void add_OnInitialized(IDocumentEvents_OnInitializedEventHandler handler)
         {
-            IDocumentEvents_SinkHelper helper1;
-            int num1;
+            IDocumentEvents_SinkHelper helper;
+            int cookie;
             Monitor.Enter(this);
             try
             {
@@ -225,12 +225,12 @@ namespace DVRClientKitModule
                 {
                     this.Init();
                 }
-                helper1 = new IDocumentEvents_SinkHelper();
-                num1 = 0;
-                this.m_ConnectionPoint.Advise(helper1, out num1);
-                helper1.m_dwCookie = num1;
-                helper1.m_OnInitializedDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper1);
+                helper = new IDocumentEvents_SinkHelper();
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_OnInitializedDelegate = handler;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {
@@ -243,26 +243,26 @@ namespace DVRClientKitModule
         /// </summary>
         public void remove_OnInitialized(IDocumentEvents_OnInitializedEventHandler handler)
         {
-            int num1;
-            int num2;
-            IDocumentEvents_SinkHelper helper1;
+            int count;
+            int i;
+            IDocumentEvents_SinkHelper helper;
             Monitor.Enter(this);
             try
             {
                 if (this.m_aEventSinkHelpers != null)
                 {
-                    num1 = this.m_aEventSinkHelpers.Count;
-                    num2 = 0;
-                    if (num2 < num1)
+                    count = this.m_aEventSinkHelpers.Count;
+                    i = 0;
+                    if (i < count)
                     {
                         do
                         {
-                            helper1 = (IDocumentEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
-                            if ((helper1.m_OnInitializedDelegate != null) && helper1.m_OnInitializedDelegate.Equals(handler))
+                            helper = (IDocumentEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                            if ((helper.m_OnInitializedDelegate != null) && helper.m_OnInitializedDelegate.Equals(handler))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num2);
-                                this.m_ConnectionPoint.Unadvise(helper1.m_dwCookie);
-                                if (num1 > 1)
+                                this.m_aEventSinkHelpers.RemoveAt(i);
+                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                if (count > 1)
                                 {
                                     break;
                                 }
@@ -271,9 +271,9 @@ namespace DVRClientKitModule
                                 this.m_aEventSinkHelpers = null;
                                 break;
                             }
-                            num2++;
+                            i++;
                         }
-                        while (num2 < num1);
+                        while (i < count);
                     }
                 }
             }
@@ -288,8 +288,8 @@ namespace DVRClientKitModule
         /// </summary>
         public void add_OnWritingToFile(IDocumentEvents_OnWritingToFileEventHandler handler)
         {
-            IDocumentEvents_SinkHelper helper1;
-            int num1;
+            IDocumentEvents_SinkHelper helper;
+            int cookie;
             Monitor.Enter(this);
             try
             {
@@ -297,12 +297,12 @@ namespace DVRClientKitModule
                 {
                     this.Init();
                 }
-                helper1 = new IDocumentEvents_SinkHelper();
-                num1 = 0;
-                this.m_ConnectionPoint.Advise(helper1, out num1);
-                helper1.m_dwCookie = num1;
-                helper1.m_OnWritingToFileDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper1);
+                helper = new IDocumentEvents_SinkHelper();
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_OnWritingToFileDelegate = handler;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {
@@ -316,26 +316,26 @@ namespace DVRClientKitModule
         /// </summary>
         public void remove_OnWritingToFile(IDocumentEvents_OnWritingToFileEventHandler handler)
         {
-            int num1;
-            int num2;
-            IDocumentEvents_SinkHelper helper1;
+            int count;
+            int i;
+            IDocumentEvents_SinkHelper helper;
             Monitor.Enter(this);
             try
             {
                 if (this.m_aEventSinkHelpers != null)
                 {
-                    num1 = this.m_aEventSinkHelpers.Count;
-                    num2 = 0;
-                    if (num2 < num1)
+                    count = this.m_aEventSinkHelpers.Count;
+                    i = 0;
+                    if (i < count)
                     {
                         do
                         {
-                            helper1 = (IDocumentEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
-                            if ((helper1.m_OnWritingToFileDelegate != null) && helper1.m_OnWritingToFileDelegate.Equals(handler))
+                            helper = (IDocumentEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                            if ((helper.m_OnWritingToFileDelegate != null) && helper.m_OnWritingToFileDelegate.Equals(handler))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num2);
-                                this.m_ConnectionPoint.Unadvise(helper1.m_dwCookie);
-                                if (num1 > 1)
+                                this.m_aEventSinkHelpers.RemoveAt(i);
+                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                if (count > 1)
                                 {
                                     break;
                                 }
@@ -344,9 +344,9 @@ namespace DVRClientKitModule
                                 this.m_aEventSinkHelpers = null;
                                 break;
                             }
-                            num2++;
+                            i++;
                         }
-                        while (num2 < num1);
+                        while (i < count);
                     }
                 }
             }
@@ -361,8 +361,8 @@ namespace DVRClientKitModule
         /// </summary>
         public void add_OnAlertingLiveStream(IDocumentEvents_OnAlertingLiveStreamEventHandler handler)
         {
-            IDocumentEvents_SinkHelper helper1;
-            int num1;
+            IDocumentEvents_SinkHelper helper;
+            int cookie;
             Monitor.Enter(this);
             try
             {
@@ -370,12 +370,12 @@ namespace DVRClientKitModule
                 {
                     this.Init();
                 }
-                helper1 = new IDocumentEvents_SinkHelper();
-                num1 = 0;
-                this.m_ConnectionPoint.Advise(helper1, out num1);
-                helper1.m_dwCookie = num1;
-                helper1.m_OnAlertingLiveStreamDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper1);
+                helper = new IDocumentEvents_SinkHelper();
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_OnAlertingLiveStreamDelegate = handler;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {
@@ -389,26 +389,26 @@ namespace DVRClientKitModule
         /// </summary>
         public void remove_OnAlertingLiveStream(IDocumentEvents_OnAlertingLiveStreamEventHandler handler)
         {
-            int num1;
-            int num2;
-            IDocumentEvents_SinkHelper helper1;
+            int count;
+            int i;
+            IDocumentEvents_SinkHelper helper;
             Monitor.Enter(this);
             try
             {
                 if (this.m_aEventSinkHelpers != null)
                 {
-                    num1 = this.m_aEventSinkHelpers.Count;
-                    num2 = 0;
-                    if (num2 < num1)
+                    count = this.m_aEventSinkHelpers.Count;
+                    i = 0;
+                    if (i < count)
                     {
                         do
                         {
-                            helper1 = (IDocumentEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
-                            if ((helper1.m_OnAlertingLiveStreamDelegate != null) && helper1.m_OnAlertingLiveStreamDelegate.Equals(handler))
+                            helper = (IDocumentEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                            if ((helper.m_OnAlertingLiveStreamDelegate != null) && helper.m_OnAlertingLiveStreamDelegate.Equals(handler))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num2);
-                                this.m_ConnectionPoint.Unadvise(helper1.m_dwCookie);
-                                if (num1 > 1)
+                                this.m_aEventSinkHelpers.RemoveAt(i);
+                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                if (count > 1)
                                 {
                                     break;
                                 }
@@ -417,9 +417,9 @@ namespace DVRClientKitModule
                                 this.m_aEventSinkHelpers = null;
                                 break;
                             }
-                            num2++;
+                            i++;
                         }
-                        while (num2 < num1);
+                        while (i < count);
                     }
                 }
             }
@@ -434,8 +434,8 @@ namespace DVRClientKitModule
         /// </summary>
         public void add_OnEvent(IDocumentEvents_OnEventEventHandler handler)
         {
-            IDocumentEvents_SinkHelper helper1;
-            int num1;
+            IDocumentEvents_SinkHelper helper;
+            int cookie;
             Monitor.Enter(this);
             try
             {
@@ -443,12 +443,12 @@ namespace DVRClientKitModule
                 {
                     this.Init();
                 }
-                helper1 = new IDocumentEvents_SinkHelper();
-                num1 = 0;
-                this.m_ConnectionPoint.Advise(helper1, out num1);
-                helper1.m_dwCookie = num1;
-                helper1.m_OnEventDelegate = handler;
-                this.m_aEventSinkHelpers.Add(helper1);
+                helper = new IDocumentEvents_SinkHelper();
+                cookie = 0;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_OnEventDelegate = handler;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {
@@ -461,26 +461,26 @@ namespace DVRClientKitModule
         /// </summary>
         public void remove_OnEvent(IDocumentEvents_OnEventEventHandler handler)
         {
-            int num1;
-            int num2;
-            IDocumentEvents_SinkHelper helper1;
+            int count;
+            int i;
+            IDocumentEvents_SinkHelper helper;
             Monitor.Enter(this);
             try
             {
                 if (this.m_aEventSinkHelpers != null)
                 {
-                    num1 = this.m_aEventSinkHelpers.Count;
-                    num2 = 0;
-                    if (num2 < num1)
+                    count = this.m_aEventSinkHelpers.Count;
+                    i = 0;
+                    if (i < count)
                     {
                         do
                         {
-                            helper1 = (IDocumentEvents_SinkHelper) this.m_aEventSinkHelpers[num2];
-                            if ((helper1.m_OnEventDelegate != null) && helper1.m_OnEventDelegate.Equals(handler))
+                            helper = (IDocumentEvents_SinkHelper) this.m_aEventSinkHelpers[i];
+                            if ((helper.m_OnEventDelegate != null) && helper.m_OnEventDelegate.Equals(handler))
                             {
-                                this.m_aEventSinkHelpers.RemoveAt(num2);
-                                this.m_ConnectionPoint.Unadvise(helper1.m_dwCookie);
-                                if (num1 > 1)
+                                this.m_aEventSinkHelpers.RemoveAt(i);
+                                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                                if (count > 1)
                                 {
                                     break;
                                 }
@@ -489,9 +489,9 @@ namespace DVRClientKitModule
                                 this.m_aEventSinkHelpers = null;
                                 break;
                             }
-                            num2++;
+                            i++;
                         }
-                        while (num2 < num1);
+                        while (i < count);
                     }
                 }
             }
