@@ -134,7 +134,7 @@ namespace AxDVRClientKitModule
         public virtual void OnError(int nErrorCode)
         {
             _CkPtzComponentEvents_OnErrorEvent e = new _CkPtzComponentEvents_OnErrorEvent(nErrorCode);
-            this.parent.RaiseOnOnError(((object)(this.parent)), e);
+            this.parent.RaiseOnOnError(this.parent, e);
         }
     }
 

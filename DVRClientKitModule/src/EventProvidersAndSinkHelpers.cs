@@ -38,7 +38,7 @@ namespace DVRClientKitModule {
             // handler was removed. It never runs in the constructor, so building a provider does
             // not touch the connection point.
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tempConnectionPoint));
+            m_ConnectionPoint = tempConnectionPoint;
             // The list is created together with the connection point and set back to null together
             // with it. A null list therefore means there are no live subscriptions, which the
             // remove methods test first.
@@ -369,7 +369,7 @@ namespace DVRClientKitModule {
             // The connection point found here is shared by every layout subscription until the
             // last one is removed.
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tempConnectionPoint));
+            m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -642,7 +642,7 @@ namespace DVRClientKitModule {
                     ((byte)(80))};
             tmpGuid = new System.Guid(bytes);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tempConnectionPoint));
+            m_ConnectionPoint = tempConnectionPoint;
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         

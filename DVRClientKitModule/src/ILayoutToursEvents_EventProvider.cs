@@ -23,7 +23,7 @@ namespace DVRClientKitModule
             _ILayoutToursEventsEventsInterfaceId = new Guid(new byte[] { 73, 202, 143, 69, 126, 84, 41, 78, 156, 10, 107, 116, 227, 0, 243, 131 });
 
             m_ConnectionPointContainer.FindConnectionPoint(ref _ILayoutToursEventsEventsInterfaceId, out tempConnectionPoint);
-    		m_ConnectionPoint = (IConnectionPoint) tempConnectionPoint;
+    		m_ConnectionPoint = tempConnectionPoint;
     		m_aEventSinkHelpers = new ArrayList();
     	}
 

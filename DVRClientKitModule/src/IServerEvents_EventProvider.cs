@@ -22,7 +22,7 @@ namespace DVRClientKitModule
     		Guid _IServerEventsEventsInterfaceId;
     		_IServerEventsEventsInterfaceId = new Guid(new byte[] { 236, 170, 216, 168, 46, 33, 13, 69, 154, 152, 87, 245, 154, 162, 115, 66 });
     		m_ConnectionPointContainer.FindConnectionPoint(ref _IServerEventsEventsInterfaceId, out tempConnectionPoint);
-    		m_ConnectionPoint = (IConnectionPoint) tempConnectionPoint;
+    		m_ConnectionPoint = tempConnectionPoint;
     		m_aEventSinkHelpers = new ArrayList();
     	}
 

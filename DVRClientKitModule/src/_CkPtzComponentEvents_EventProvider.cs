@@ -23,7 +23,7 @@ namespace DVRClientKitModule
     		Guid zeroEventsInterfaceId = new Guid(new byte[] { 127, 118, 210, 118, 82, 
     77, 94, 76, 135, 26, 82, 98, 47, 177, 220, 51 });
     		m_ConnectionPointContainer.FindConnectionPoint(ref zeroEventsInterfaceId, out tempConnectionPoint);
-    		m_ConnectionPoint = (IConnectionPoint) tempConnectionPoint;
+    		m_ConnectionPoint = tempConnectionPoint;
     		m_aEventSinkHelpers = new ArrayList();
     	}
 

@@ -17,11 +17,11 @@ namespace DVRClientTools {
 
 #pragma warning restore 618
             m_ConnectionPointContainer.FindConnectionPoint(ref eventsGuid, out pICP);
-            m_ConnectionPoint = ((ComTypes.IConnectionPoint)(pICP));
+            m_ConnectionPoint = pICP;
             m_aEventSinkHelpers = new ArrayList();
         }
 
-        public void add_OnPainting(IScreenEventsEx_OnPaintingEventHandler a) {
+        public void add_OnPainting(IScreenEventsEx_OnPaintingEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) {
@@ -29,17 +29,17 @@ namespace DVRClientTools {
                 }
                 IScreenEventsEx_SinkHelper sinkHelper = new IScreenEventsEx_SinkHelper();
                 int dwCookie = 0;
-                m_ConnectionPoint.Advise(((object)(sinkHelper)), out dwCookie);
+                m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
                 sinkHelper.m_dwCookie = dwCookie;
-                sinkHelper.m_OnPaintingDelegate = a;
-                m_aEventSinkHelpers.Add(((object)(sinkHelper)));
+                sinkHelper.m_OnPaintingDelegate = handler;
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
                 Monitor.Exit(this);
             }
         }
 
-        public void remove_OnPainting(IScreenEventsEx_OnPaintingEventHandler a) {
+        public void remove_OnPainting(IScreenEventsEx_OnPaintingEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) {
@@ -49,7 +49,7 @@ namespace DVRClientTools {
                         do {
                             IScreenEventsEx_SinkHelper sinkHelper = ((IScreenEventsEx_SinkHelper)(m_aEventSinkHelpers[i]));
                             if (((sinkHelper.m_OnPaintingDelegate != null)
-                                        && ((Delegate)(sinkHelper.m_OnPaintingDelegate)).Equals(((object)(a))))) {
+                                        && sinkHelper.m_OnPaintingDelegate.Equals(handler))) {
                                 m_aEventSinkHelpers.RemoveAt(i);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                 if ((ic > 1)) {
@@ -71,7 +71,7 @@ namespace DVRClientTools {
             }
         }
 
-        public void add_OnConstructingGraph(IScreenEventsEx_OnConstructingGraphEventHandler a) {
+        public void add_OnConstructingGraph(IScreenEventsEx_OnConstructingGraphEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) {
@@ -79,17 +79,17 @@ namespace DVRClientTools {
                 }
                 IScreenEventsEx_SinkHelper sinkHelper = new IScreenEventsEx_SinkHelper();
                 int dwCookie = 0;
-                m_ConnectionPoint.Advise(((object)(sinkHelper)), out dwCookie);
+                m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
                 sinkHelper.m_dwCookie = dwCookie;
-                sinkHelper.m_OnConstructingGraphDelegate = a;
-                m_aEventSinkHelpers.Add(((object)(sinkHelper)));
+                sinkHelper.m_OnConstructingGraphDelegate = handler;
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
                 Monitor.Exit(this);
             }
         }
 
-        public void remove_OnConstructingGraph(IScreenEventsEx_OnConstructingGraphEventHandler a) {
+        public void remove_OnConstructingGraph(IScreenEventsEx_OnConstructingGraphEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) {
@@ -99,7 +99,7 @@ namespace DVRClientTools {
                         do {
                             IScreenEventsEx_SinkHelper sinkHelper = ((IScreenEventsEx_SinkHelper)(m_aEventSinkHelpers[i]));
                             if (((sinkHelper.m_OnConstructingGraphDelegate != null)
-                                        && ((Delegate)(sinkHelper.m_OnConstructingGraphDelegate)).Equals(((object)(a))))) {
+                                        && sinkHelper.m_OnConstructingGraphDelegate.Equals(handler))) {
                                 m_aEventSinkHelpers.RemoveAt(i);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                 if ((ic > 1)) {
@@ -121,7 +121,7 @@ namespace DVRClientTools {
             }
         }
 
-        public void add_OnGraphConstructed(IScreenEventsEx_OnGraphConstructedEventHandler a) {
+        public void add_OnGraphConstructed(IScreenEventsEx_OnGraphConstructedEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) {
@@ -129,17 +129,17 @@ namespace DVRClientTools {
                 }
                 IScreenEventsEx_SinkHelper sinkHelper = new IScreenEventsEx_SinkHelper();
                 int dwCookie = 0;
-                m_ConnectionPoint.Advise(((object)(sinkHelper)), out dwCookie);
+                m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
                 sinkHelper.m_dwCookie = dwCookie;
-                sinkHelper.m_OnGraphConstructedDelegate = a;
-                m_aEventSinkHelpers.Add(((object)(sinkHelper)));
+                sinkHelper.m_OnGraphConstructedDelegate = handler;
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
                 Monitor.Exit(this);
             }
         }
 
-        public void remove_OnGraphConstructed(IScreenEventsEx_OnGraphConstructedEventHandler a) {
+        public void remove_OnGraphConstructed(IScreenEventsEx_OnGraphConstructedEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) {
@@ -149,7 +149,7 @@ namespace DVRClientTools {
                         do {
                             IScreenEventsEx_SinkHelper sinkHelper = ((IScreenEventsEx_SinkHelper)(m_aEventSinkHelpers[i]));
                             if (((sinkHelper.m_OnGraphConstructedDelegate != null)
-                                        && ((Delegate)(sinkHelper.m_OnGraphConstructedDelegate)).Equals(((object)(a))))) {
+                                        && sinkHelper.m_OnGraphConstructedDelegate.Equals(handler))) {
                                 m_aEventSinkHelpers.RemoveAt(i);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                 if ((ic > 1)) {
@@ -171,7 +171,7 @@ namespace DVRClientTools {
             }
         }
 
-        public void add_OnSettingSample(IScreenEventsEx_OnSettingSampleEventHandler a) {
+        public void add_OnSettingSample(IScreenEventsEx_OnSettingSampleEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) {
@@ -179,17 +179,17 @@ namespace DVRClientTools {
                 }
                 IScreenEventsEx_SinkHelper sinkHelper = new IScreenEventsEx_SinkHelper();
                 int dwCookie = 0;
-                m_ConnectionPoint.Advise(((object)(sinkHelper)), out dwCookie);
+                m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
                 sinkHelper.m_dwCookie = dwCookie;
-                sinkHelper.m_OnSettingSampleDelegate = a;
-                m_aEventSinkHelpers.Add(((object)(sinkHelper)));
+                sinkHelper.m_OnSettingSampleDelegate = handler;
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
                 Monitor.Exit(this);
             }
         }
 
-        public void remove_OnSettingSample(IScreenEventsEx_OnSettingSampleEventHandler a) {
+        public void remove_OnSettingSample(IScreenEventsEx_OnSettingSampleEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) {
@@ -199,7 +199,7 @@ namespace DVRClientTools {
                         do {
                             IScreenEventsEx_SinkHelper sinkHelper = ((IScreenEventsEx_SinkHelper)(m_aEventSinkHelpers[i]));
                             if (((sinkHelper.m_OnSettingSampleDelegate != null)
-                                        && ((Delegate)(sinkHelper.m_OnSettingSampleDelegate)).Equals(((object)(a))))) {
+                                        && sinkHelper.m_OnSettingSampleDelegate.Equals(handler))) {
                                 m_aEventSinkHelpers.RemoveAt(i);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                 if ((ic > 1)) {
@@ -221,7 +221,7 @@ namespace DVRClientTools {
             }
         }
 
-        public void add_OnConnectingGraphPins(IScreenEventsEx_OnConnectingGraphPinsEventHandler a) {
+        public void add_OnConnectingGraphPins(IScreenEventsEx_OnConnectingGraphPinsEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) {
@@ -229,17 +229,17 @@ namespace DVRClientTools {
                 }
                 IScreenEventsEx_SinkHelper sinkHelper = new IScreenEventsEx_SinkHelper();
                 int dwCookie = 0;
-                m_ConnectionPoint.Advise(((object)(sinkHelper)), out dwCookie);
+                m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
                 sinkHelper.m_dwCookie = dwCookie;
-                sinkHelper.m_OnConnectingGraphPinsDelegate = a;
-                m_aEventSinkHelpers.Add(((object)(sinkHelper)));
+                sinkHelper.m_OnConnectingGraphPinsDelegate = handler;
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
                 Monitor.Exit(this);
             }
         }
 
-        public void remove_OnConnectingGraphPins(IScreenEventsEx_OnConnectingGraphPinsEventHandler a) {
+        public void remove_OnConnectingGraphPins(IScreenEventsEx_OnConnectingGraphPinsEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) {
@@ -249,7 +249,7 @@ namespace DVRClientTools {
                         do {
                             IScreenEventsEx_SinkHelper sinkHelper = ((IScreenEventsEx_SinkHelper)(m_aEventSinkHelpers[i]));
                             if (((sinkHelper.m_OnConnectingGraphPinsDelegate != null)
-                                        && ((Delegate)(sinkHelper.m_OnConnectingGraphPinsDelegate)).Equals(((object)(a))))) {
+                                        && sinkHelper.m_OnConnectingGraphPinsDelegate.Equals(handler))) {
                                 m_aEventSinkHelpers.RemoveAt(i);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                 if ((ic > 1)) {
@@ -271,7 +271,7 @@ namespace DVRClientTools {
             }
         }
 
-        public void add_OnGraphPinsConnected(IScreenEventsEx_OnGraphPinsConnectedEventHandler a) {
+        public void add_OnGraphPinsConnected(IScreenEventsEx_OnGraphPinsConnectedEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) {
@@ -279,17 +279,17 @@ namespace DVRClientTools {
                 }
                 IScreenEventsEx_SinkHelper sinkHelper = new IScreenEventsEx_SinkHelper();
                 int dwCookie = 0;
-                m_ConnectionPoint.Advise(((object)(sinkHelper)), out dwCookie);
+                m_ConnectionPoint.Advise(sinkHelper, out dwCookie);
                 sinkHelper.m_dwCookie = dwCookie;
-                sinkHelper.m_OnGraphPinsConnectedDelegate = a;
-                m_aEventSinkHelpers.Add(((object)(sinkHelper)));
+                sinkHelper.m_OnGraphPinsConnectedDelegate = handler;
+                m_aEventSinkHelpers.Add(sinkHelper);
             }
             finally {
                 Monitor.Exit(this);
             }
         }
 
-        public void remove_OnGraphPinsConnected(IScreenEventsEx_OnGraphPinsConnectedEventHandler a) {
+        public void remove_OnGraphPinsConnected(IScreenEventsEx_OnGraphPinsConnectedEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) {
@@ -299,7 +299,7 @@ namespace DVRClientTools {
                         do {
                             IScreenEventsEx_SinkHelper sinkHelper = ((IScreenEventsEx_SinkHelper)(m_aEventSinkHelpers[i]));
                             if (((sinkHelper.m_OnGraphPinsConnectedDelegate != null)
-                                        && ((Delegate)(sinkHelper.m_OnGraphPinsConnectedDelegate)).Equals(((object)(a))))) {
+                                        && sinkHelper.m_OnGraphPinsConnectedDelegate.Equals(handler))) {
                                 m_aEventSinkHelpers.RemoveAt(i);
                                 m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                                 if ((ic > 1)) {
