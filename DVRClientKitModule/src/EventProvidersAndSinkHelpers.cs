@@ -13,23 +13,7 @@ namespace DVRClientKitModule {
         private void Init() {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
             System.Guid tmpGuid;
-            byte[] bytes = new byte[]  {
-                    ((byte)(111)), 
-                    ((byte)(169)), 
-                    ((byte)(127)), 
-                    ((byte)(79)), 
-                    ((byte)(41)), 
-                    ((byte)(65)), 
-                    ((byte)(141)), 
-                    ((byte)(77)), 
-                    ((byte)(163)), 
-                    ((byte)(77)), 
-                    ((byte)(141)), 
-                    ((byte)(201)), 
-                    ((byte)(108)), 
-                    ((byte)(147)), 
-                    ((byte)(166)), 
-                    ((byte)(15))};
+            byte[] bytes = new byte[] { 111, 169, 127, 79, 41, 65, 141, 77, 163, 77, 141, 201, 108, 147, 166, 15 };
             // The sixteen bytes form the interface ID of the outgoing event interface that this
             // provider looks up. The same bytes must be passed to FindConnectionPoint, or the
             // lookup will not match.
@@ -348,23 +332,7 @@ namespace DVRClientKitModule {
         private void Init() {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
             System.Guid tmpGuid;
-            byte[] bytes = new byte[]  {
-                    ((byte)(14)), 
-                    ((byte)(248)), 
-                    ((byte)(104)), 
-                    ((byte)(86)), 
-                    ((byte)(87)), 
-                    ((byte)(207)), 
-                    ((byte)(10)), 
-                    ((byte)(68)), 
-                    ((byte)(179)), 
-                    ((byte)(54)), 
-                    ((byte)(66)), 
-                    ((byte)(150)), 
-                    ((byte)(200)), 
-                    ((byte)(2)), 
-                    ((byte)(131)), 
-                    ((byte)(193))};
+            byte[] bytes = new byte[] { 14, 248, 104, 86, 87, 207, 10, 68, 179, 54, 66, 150, 200, 2, 131, 193 };
             tmpGuid = new System.Guid(bytes);
             // The connection point found here is shared by every layout subscription until the
             // last one is removed.
@@ -623,23 +591,7 @@ namespace DVRClientKitModule {
         private void Init() {
             System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
             System.Guid tmpGuid;
-            byte[] bytes = new byte[]  {
-                    ((byte)(87)), 
-                    ((byte)(117)), 
-                    ((byte)(9)), 
-                    ((byte)(162)), 
-                    ((byte)(34)), 
-                    ((byte)(247)), 
-                    ((byte)(178)), 
-                    ((byte)(69)), 
-                    ((byte)(148)), 
-                    ((byte)(203)), 
-                    ((byte)(11)), 
-                    ((byte)(75)), 
-                    ((byte)(42)), 
-                    ((byte)(172)), 
-                    ((byte)(176)), 
-                    ((byte)(80))};
+            byte[] bytes = new byte[] { 87, 117, 9, 162, 34, 247, 178, 69, 148, 203, 11, 75, 42, 172, 176, 80 };
             tmpGuid = new System.Guid(bytes);
             m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
             m_ConnectionPoint = tempConnectionPoint;
