@@ -410,8 +410,7 @@ namespace AxDVRClientKitModule
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CreateServer", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            DVRClientKitModule.ICkServer ret = this.ocx.CreateServer(sCustomTitle);
-            return ret;
+            return this.ocx.CreateServer(sCustomTitle);
         }
         
         public virtual void RemoveServer(DVRClientKitModule.ICkServer pServer)
@@ -429,8 +428,7 @@ namespace AxDVRClientKitModule
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetServerByIdentifier", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            DVRClientKitModule.ICkServer ret = this.ocx.GetServerByIdentifier(sIdentifier);
-            return ret;
+            return this.ocx.GetServerByIdentifier(sIdentifier);
         }
         
         public virtual string GetExceptionDescription(int nhResult)
@@ -439,8 +437,7 @@ namespace AxDVRClientKitModule
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetExceptionDescription", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string ret = this.ocx.GetExceptionDescription(nhResult);
-            return ret;
+            return this.ocx.GetExceptionDescription(nhResult);
         }
         
         public virtual void ExceptionTest(int hResult)
@@ -458,8 +455,7 @@ namespace AxDVRClientKitModule
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CreateServersFromFile", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object ret = this.ocx.CreateServersFromFile(sFileName);
-            return ret;
+            return this.ocx.CreateServersFromFile(sFileName);
         }
         
         public virtual void DecodeKeySampleToJpeg(DVRClientKitModule.CCkVideoSample pSample, object vParameters, out object pvData, out uint pnDataSize)
@@ -477,8 +473,7 @@ namespace AxDVRClientKitModule
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("GetServers", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object ret = this.ocx.GetServers();
-            return ret;
+            return this.ocx.GetServers();
         }
         
         public virtual object CreateDecoder()
@@ -487,8 +482,7 @@ namespace AxDVRClientKitModule
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CreateDecoder", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object ret = this.ocx.CreateDecoder();
-            return ret;
+            return this.ocx.CreateDecoder();
         }
         
         public virtual DVRClientKitModule.ICkDownsampleFilter CreateDownsampleFilterForCScreen(object pScreenUnknown, int nWidth, int nHeight)
@@ -497,8 +491,7 @@ namespace AxDVRClientKitModule
             {
                 throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("CreateDownsampleFilterForCScreen", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            DVRClientKitModule.ICkDownsampleFilter ret = this.ocx.CreateDownsampleFilterForCScreen(pScreenUnknown, nWidth, nHeight);
-            return ret;
+            return this.ocx.CreateDownsampleFilterForCScreen(pScreenUnknown, nWidth, nHeight);
         }
 
         protected override void CreateSink()

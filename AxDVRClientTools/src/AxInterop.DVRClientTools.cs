@@ -440,8 +440,7 @@ namespace AxDVRClientTools
             {
                 throw new AxHost.InvalidActiveXStateException("GetDirectDrawVideoInformation", System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object result = ocx.GetDirectDrawVideoInformation();
-            return result;
+            return ocx.GetDirectDrawVideoInformation();
         }
 
         protected override void CreateSink()

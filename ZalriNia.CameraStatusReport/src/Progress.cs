@@ -267,15 +267,13 @@ namespace ZalriNia.CameraStatusReport
             {                
                 // Display form is "Name [Host]", or "[Host]" when Name is empty; ErrorMessage and
                 // AddReportEntry build the same form.
-                string tmpStr = ((itm.Name != "") ? (itm.Name + " [") : ("[")) + itm.Host + "]";
-                currentServer.Text = tmpStr;
+                currentServer.Text = ((itm.Name != "") ? (itm.Name + " [") : ("[")) + itm.Host + "]";
                 currentCamera.Text = "none";
             }
             // Each call adds 25 divided by HList.serversCheckCount(), and a successful server gets
             // four calls. With 3 servers each step is 8 after integer division, so the bar reaches
             // 96 before Finish sets it to 100.
-            int ind = 25 / HList.serversCheckCount();
-            progressBar1.Increment(ind);
+            progressBar1.Increment(25 / HList.serversCheckCount());
             
             Log.Debug(this, "End");
         }
@@ -428,8 +426,7 @@ namespace ZalriNia.CameraStatusReport
                     // Ignore records the server as failed with no cameras, then moves on the same
                     // way a failed connect would.
                     bError = true;
-                    string sTmp = errStr;
-                    AddReportEntry(false, sTmp, new DateTime(), "", new List<CameraResults>());
+                    AddReportEntry(false, errStr, new DateTime(), "", new List<CameraResults>());
 
                     cfg = GetNextServer();
                     if (cfg != null)
@@ -952,15 +949,13 @@ namespace ZalriNia.CameraStatusReport
             }
             catch (IOException)
             {
-                string strTmp = "Cannot create \"" + reportFolder + "/" + sReportStamp + "\" folder!";
-                MessageBox.Show(strTmp, "Report Save Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("Cannot create \"" + reportFolder + "/" + sReportStamp + "\" folder!", "Report Save Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             // An existing file of the same name is replaced.
             using (FileStream fs = File.Create(reportFolder + '/' + sReportStamp + '/' + fileName + ".jpg"))
             {
-                byte[] buffer = image; // image is a byte[] array
-                fs.Write(buffer, 0, buffer.Length);
+                fs.Write(image, 0, image.Length);
             }
 
             Log.Debug(this, "End");

@@ -71,16 +71,12 @@ namespace ZalriNia.CameraStatusReport
 
         bool showRetryDialog()
         {
-            bool bRetTo = false;
-
-            return bRetTo;
+            return false;
         }
 
         bool ConnectToServer(string host, string user, string pass)
         {
-            bool bRetTo = false;
-            
-            return bRetTo;
+            return false;
         }
 
         private void oCDVRClientKit_OnServerConnecting(object sender, AxDVRClientKitModule._DVRClientKitEvents_OnServerConnectingEvent e)
