@@ -22,10 +22,10 @@ namespace DVRClientKitModule
 		/// <summary>
 		/// The tour object passes straight to the handler as received from the source.
 		/// </summary>
-		public void OnActivating(CLayoutTour a)
+		public void OnActivating(CLayoutTour pLayoutTour)
 		{
 			if (m_OnActivatingDelegate != null)
-				m_OnActivatingDelegate(a);
+				m_OnActivatingDelegate(pLayoutTour);
 			return;
 		}
 

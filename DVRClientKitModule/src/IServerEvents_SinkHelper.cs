@@ -39,20 +39,20 @@ namespace DVRClientKitModule
 			}
 		}
 
-		public void OnDisconnecting(int a)
+		public void OnDisconnecting(int nConnectionResult)
 		{
 			if (m_OnDisconnectingDelegate != null)
 			{
-				m_OnDisconnectingDelegate(a);
+				m_OnDisconnectingDelegate(nConnectionResult);
 				return;
 			}
 		}
 
-		public void OnDisconnected(int a)
+		public void OnDisconnected(int nConnectionResult)
 		{
 			if (m_OnDisconnectedDelegate != null)
 			{
-				m_OnDisconnectedDelegate(a);
+				m_OnDisconnectedDelegate(nConnectionResult);
 				return;
 			}
 		}
@@ -66,20 +66,20 @@ namespace DVRClientKitModule
 			}
 		}
 
-		public void OnLiveStreamsAndGroupsFetched(int a)
+		public void OnLiveStreamsAndGroupsFetched(int nStatus)
 		{
 			if (m_OnLiveStreamsAndGroupsFetchedDelegate != null)
 			{
-				m_OnLiveStreamsAndGroupsFetchedDelegate(a);
+				m_OnLiveStreamsAndGroupsFetchedDelegate(nStatus);
 				return;
 			}
 		}
 
-		public void OnArchiveStreamsAndGroupsFetched(int a)
+		public void OnArchiveStreamsAndGroupsFetched(int nStatus)
 		{
 			if (m_OnArchiveStreamsAndGroupsFetchedDelegate != null)
 			{
-				m_OnArchiveStreamsAndGroupsFetchedDelegate(a);
+				m_OnArchiveStreamsAndGroupsFetchedDelegate(nStatus);
 				return;
 			}
 		}

@@ -14,11 +14,11 @@ namespace DVRClientKitModule
 		/// <summary>
 		/// This does nothing when no handler is set, so a sink with no handler is harmless.
 		/// </summary>
-		public void OnError(int a)
+		public void OnError(int nErrorCode)
 		{
 			if (m_OnErrorDelegate != null)
 			{
-				m_OnErrorDelegate(a);
+				m_OnErrorDelegate(nErrorCode);
 				return;
 			}
 		}

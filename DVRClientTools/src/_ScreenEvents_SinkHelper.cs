@@ -40,44 +40,44 @@ namespace DVRClientTools {
             }
         }
 
-        public void KeyDown(int a, short b) {
+        public void KeyDown(int nKeyCode, short nShift) {
             if ((m_KeyDownDelegate != null)) {
-                m_KeyDownDelegate(a, b);
+                m_KeyDownDelegate(nKeyCode, nShift);
                 return;
             }
         }
 
-        public void KeyPress(int a) {
+        public void KeyPress(int nCharacterCode) {
             if ((m_KeyPressDelegate != null)) {
-                m_KeyPressDelegate(a);
+                m_KeyPressDelegate(nCharacterCode);
                 return;
             }
         }
 
-        public void KeyUp(int a, short b) {
+        public void KeyUp(int nKeyCode, short nShift) {
             if ((m_KeyUpDelegate != null)) {
-                m_KeyUpDelegate(a, b);
+                m_KeyUpDelegate(nKeyCode, nShift);
                 return;
             }
         }
 
-        public void MouseDown(short a, short b, int c, int d) {
+        public void MouseDown(short nButton, short nShift, int nX, int nY) {
             if ((m_MouseDownDelegate != null)) {
-                m_MouseDownDelegate(a, b, c, d);
+                m_MouseDownDelegate(nButton, nShift, nX, nY);
                 return;
             }
         }
 
-        public void MouseMove(short a, short b, int c, int d) {
+        public void MouseMove(short nButton, short nShift, int nX, int nY) {
             if ((m_MouseMoveDelegate != null)) {
-                m_MouseMoveDelegate(a, b, c, d);
+                m_MouseMoveDelegate(nButton, nShift, nX, nY);
                 return;
             }
         }
 
-        public void MouseUp(short a, short b, int c, int d) {
+        public void MouseUp(short nButton, short nShift, int nX, int nY) {
             if ((m_MouseUpDelegate != null)) {
-                m_MouseUpDelegate(a, b, c, d);
+                m_MouseUpDelegate(nButton, nShift, nX, nY);
                 return;
             }
         }
@@ -89,16 +89,16 @@ namespace DVRClientTools {
             }
         }
 
-        public void MediaTypeChangeCompleted(int a) {
+        public void MediaTypeChangeCompleted(int nStatus) {
             if ((m_MediaTypeChangeCompletedDelegate != null)) {
-                m_MediaTypeChangeCompletedDelegate(a);
+                m_MediaTypeChangeCompletedDelegate(nStatus);
                 return;
             }
         }
 
-        public void Error(int a) {
+        public void Error(int nStatus) {
             if ((m_ErrorDelegate != null)) {
-                m_ErrorDelegate(a);
+                m_ErrorDelegate(nStatus);
                 return;
             }
         }
@@ -117,9 +117,9 @@ namespace DVRClientTools {
             }
         }
 
-        public void MouseWheel(short a, short b, int c, int d) {
+        public void MouseWheel(short nDelta, short nShift, int nX, int nY) {
             if ((m_MouseWheelDelegate != null)) {
-                m_MouseWheelDelegate(a, b, c, d);
+                m_MouseWheelDelegate(nDelta, nShift, nX, nY);
                 return;
             }
         }
