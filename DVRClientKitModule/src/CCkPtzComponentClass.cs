@@ -6,7 +6,7 @@ namespace DVRClientKitModule
     /// <summary>
     /// COM class wrapper; its events come from the _CkPtzComponentEvents source interface.
     /// </summary>
-    [ComImport, TypeLibType(2), ClassInterface((short) 0), Guid("D77B954C-0CAA-4F28-8757-4AA010BA7D22"), ComSourceInterfaces("DVRClientKitModule._CkPtzComponentEvents\0\0")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None), Guid("D77B954C-0CAA-4F28-8757-4AA010BA7D22"), ComSourceInterfaces("DVRClientKitModule._CkPtzComponentEvents\0\0")]
     public class CCkPtzComponentClass : ICkPtzComponent, CCkPtzComponent, _CkPtzComponentEvents_Event
     {
         [DispId(1)]

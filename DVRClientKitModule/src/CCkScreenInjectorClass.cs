@@ -6,7 +6,7 @@ namespace DVRClientKitModule
     /// <summary>
     /// COM class wrapper that hands samples to a screen; the sample is passed as a raw IUnknown.
     /// </summary>
-    [ComImport, Guid("DE4CA3BB-57AE-4CFC-A1F0-C706DD78E443"), TypeLibType(2), ClassInterface((short) 0)]
+    [ComImport, Guid("DE4CA3BB-57AE-4CFC-A1F0-C706DD78E443"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None)]
     public class CCkScreenInjectorClass : ICkScreenInjector, CCkScreenInjector
     {
         // Methods

@@ -7,7 +7,7 @@ namespace DVRClientKitModule
     /// Both methods write their result into a sample object the caller supplies; they return no new
     /// one.
     /// </summary>
-    [ComImport, Guid("8A6EA768-22AA-4862-8DD7-68931A48DDFA"), TypeLibType(2), ClassInterface((short) 0)]
+    [ComImport, Guid("8A6EA768-22AA-4862-8DD7-68931A48DDFA"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None)]
     public class CCkVideoDecoderClass : ICkVideoDecoder, CCkVideoDecoder
     {
         // Methods

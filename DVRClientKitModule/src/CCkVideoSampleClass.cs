@@ -6,7 +6,7 @@ namespace DVRClientKitModule
     /// <summary>
     /// One COM object exposing read access, setup and video sample interfaces.
     /// </summary>
-    [ComImport, Guid("890463AA-CDEA-4801-A1CF-685AC80519C0"), TypeLibType(2), ClassInterface((short) 0)]
+    [ComImport, Guid("890463AA-CDEA-4801-A1CF-685AC80519C0"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None)]
     public class CCkVideoSampleClass : ICkSample, CCkVideoSample, ICkSampleSetup, ICkVideoSample
     {
         // Methods

@@ -6,7 +6,7 @@ namespace DVRClientKitModule
     /// <summary>
     /// Decoder wrapper that implements both decoder interface versions.
     /// </summary>
-    [ComImport, Guid("C453A92A-5065-40C4-975A-F18130A0EC8E"), TypeLibType(2), ClassInterface((short) 0)]
+    [ComImport, Guid("C453A92A-5065-40C4-975A-F18130A0EC8E"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None)]
     public class CClientKitDecoderClass : IClientKitDecoder, CClientKitDecoder, IClientKitDecoder2
     {
         // Methods

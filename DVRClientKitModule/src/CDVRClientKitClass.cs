@@ -6,7 +6,7 @@ namespace DVRClientKitModule
     /// <summary>
     /// Top-level kit object; it creates and holds servers and raises _DVRClientKitEvents.
     /// </summary>
-    [ComImport, Guid("17D318EB-B5AB-4E5C-B4DF-A865D03D20AF"), ComSourceInterfaces("DVRClientKitModule._DVRClientKitEvents\0\0"), ClassInterface((short) 0), TypeLibType(2)]
+    [ComImport, Guid("17D318EB-B5AB-4E5C-B4DF-A865D03D20AF"), ComSourceInterfaces("DVRClientKitModule._DVRClientKitEvents\0\0"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate)]
     public class CDVRClientKitClass : IDVRClientKit, CDVRClientKit, _DVRClientKitEvents_Event
     {
         // Methods

@@ -6,7 +6,7 @@ namespace DVRClientKitModule
     /// <summary>
     /// Unlike the other class wrappers here, this one has no TypeLibType attribute.
     /// </summary>
-    [ComImport, Guid("241745F0-9B72-40DD-BB51-9BA94EB19C8C"), ClassInterface((short) 0)]
+    [ComImport, Guid("241745F0-9B72-40DD-BB51-9BA94EB19C8C"), ClassInterface(ClassInterfaceType.None)]
     public class CLayoutClass : ILayout, CLayout
     {
         // Methods

@@ -7,10 +7,11 @@ namespace DVRClientKitModule
     using System.Runtime.CompilerServices;
 
     /// <summary>
-    /// COM coclass wrapper with no class interface of its own (ClassInterface 0); calls dispatch
-    /// through ILayoutTour, so DispIds must match the type library or calls reach the wrong member.
+    /// COM coclass wrapper with no class interface of its own (ClassInterfaceType.None); calls
+    /// dispatch through ILayoutTour, so DispIds must match the type library or calls reach the
+    /// wrong member.
     /// </summary>
-    [ComImport, Guid("CD9B4516-768A-4D0D-8F21-B2E2341339EC"), ClassInterface((short) 0)]
+    [ComImport, Guid("CD9B4516-768A-4D0D-8F21-B2E2341339EC"), ClassInterface(ClassInterfaceType.None)]
     public class CLayoutTourClass : ILayoutTour, CLayoutTour
     {
         [DispId(3), MethodImpl(MethodImplOptions.InternalCall)]
@@ -23,14 +24,14 @@ namespace DVRClientKitModule
     /// The event source string is null-terminated twice because the attribute takes a list of
     /// interface names separated and ended by nulls.
     /// </summary>
-    [ComImport, Guid("54EAE6B7-8024-460D-AE51-E3B974542569"), ComSourceInterfaces("DVRClientKitModule.ILayoutToursEvents\0\0"), ClassInterface((short) 0)]
+    [ComImport, Guid("54EAE6B7-8024-460D-AE51-E3B974542569"), ComSourceInterfaces("DVRClientKitModule.ILayoutToursEvents\0\0"), ClassInterface(ClassInterfaceType.None)]
     public class CLayoutToursClass : ILayoutTours, CLayoutTours, ILayoutToursEvents_Event, IEnumerable
     {
         /// <summary>
         /// DispId -4 is the standard new-enum slot; the custom marshaler turns the native
         /// IEnumVARIANT into an IEnumerator so foreach works over the collection.
         /// </summary>
-        [TypeLibFunc((short) 1), DispId(-4), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(EnumeratorToEnumVariantMarshaler))]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted), DispId(-4), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(EnumeratorToEnumVariantMarshaler))]
         public virtual extern IEnumerator GetEnumerator();
         [DispId(2), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern CLayoutTour Add([In, MarshalAs(UnmanagedType.BStr)] string sName);
@@ -38,14 +39,14 @@ namespace DVRClientKitModule
         public virtual extern void Remove([In, MarshalAs(UnmanagedType.BStr)] string sName);
     }
 
-    [ComImport, Guid("FD8021F3-13D1-4D8B-8666-179A9EB6284C"), ComSourceInterfaces("DVRClientKitModule.ILayoutsEvents\0\0"), ClassInterface((short) 0)]
+    [ComImport, Guid("FD8021F3-13D1-4D8B-8666-179A9EB6284C"), ComSourceInterfaces("DVRClientKitModule.ILayoutsEvents\0\0"), ClassInterface(ClassInterfaceType.None)]
     public class CLayoutsClass : ILayouts, CLayouts, ILayoutsEvents_Event, IEnumerable
     {
         /// <summary>
         /// Same enumeration bridge as the tours collection; attribute order on the line does not
         /// matter, only the DispId -4 and marshaler do.
         /// </summary>
-        [TypeLibFunc((short) 1), DispId(-4)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(EnumeratorToEnumVariantMarshaler))] [MethodImpl(MethodImplOptions.InternalCall)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted), DispId(-4)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(EnumeratorToEnumVariantMarshaler))] [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern IEnumerator GetEnumerator();
         [DispId(2), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern CLayout Add([In, MarshalAs(UnmanagedType.BStr)] string sName);
@@ -54,10 +55,10 @@ namespace DVRClientKitModule
     }
 
     /// <summary>
-    /// TypeLibType 2 marks the class as creatable; its events come from the _ScreenOverlayEvents
-    /// source interface.
+    /// TypeLibType FCanCreate marks the class as creatable; its events come from the
+    /// _ScreenOverlayEvents source interface.
     /// </summary>
-    [ComImport, Guid("2837CB85-0A3D-47BC-A101-FE4507E997CA"), ClassInterface((short) 0), TypeLibType((short) 2), ComSourceInterfaces("DVRClientKitModule._ScreenOverlayEvents\0\0")]
+    [ComImport, Guid("2837CB85-0A3D-47BC-A101-FE4507E997CA"), ClassInterface(ClassInterfaceType.None), TypeLibType(TypeLibTypeFlags.FCanCreate), ComSourceInterfaces("DVRClientKitModule._ScreenOverlayEvents\0\0")]
     public class CScreenOverlayClass : IScreenOverlay, CScreenOverlay, _ScreenOverlayEvents_Event
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
@@ -70,7 +71,7 @@ namespace DVRClientKitModule
     /// Server events arrive through IServerEvents_Event; subscribe before Connect so no early state
     /// change is missed.
     /// </summary>
-    [ComImport, Guid("63A6C58F-A48A-429D-919A-FF66361CFD03"), ComSourceInterfaces("DVRClientKitModule.IServerEvents\0\0"), ClassInterface((short) 0)]
+    [ComImport, Guid("63A6C58F-A48A-429D-919A-FF66361CFD03"), ComSourceInterfaces("DVRClientKitModule.IServerEvents\0\0"), ClassInterface(ClassInterfaceType.None)]
     public class CServerClass : IServer, CServer, IServerEvents_Event
     {
         [DispId(5), MethodImpl(MethodImplOptions.InternalCall)]
@@ -148,17 +149,17 @@ namespace DVRClientKitModule
     }
 
     /// <summary>
-    /// TypeLibType 0x1040 marks a dual, dispatchable interface; member order and DispIds define the
-    /// vtable and must not change.
+    /// TypeLibType FDispatchable | FDual marks a dual, dispatchable interface; member order and
+    /// DispIds define the vtable and must not change.
     /// </summary>
-    [ComImport, Guid("E5687017-C0EB-4B57-BBD4-6D68A076EEAB"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("E5687017-C0EB-4B57-BBD4-6D68A076EEAB"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ICkDownsampleFilter
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
         void SetExtent([In] int nWidth, [In] int nHeight);
     }
 
-    [ComImport, Guid("60CD80D0-E779-48D9-8703-52BE7EBB5AA9"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("60CD80D0-E779-48D9-8703-52BE7EBB5AA9"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ICkMediaDevice
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)]
@@ -217,7 +218,7 @@ namespace DVRClientKitModule
         DVRCLIENTKIT_MEDIADEVICE_STREAMTYPEFLAGS GetStartedStreams();
     }
 
-    [ComImport, Guid("51A80B1C-947A-4B0D-B54F-BDC3D2EEBD53"), TypeLibType((short) 0x1040)]
+    [ComImport, Guid("51A80B1C-947A-4B0D-B54F-BDC3D2EEBD53"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ICkPtzComponent
     {
         [DispId(1)]
@@ -226,7 +227,7 @@ namespace DVRClientKitModule
         void Refresh();
     }
 
-    [ComImport, TypeLibType((short) 0x1040), Guid("AACC7056-0295-4882-9ED7-04334A6B9A37")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("AACC7056-0295-4882-9ED7-04334A6B9A37")]
     public interface ICkPtzControl
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
@@ -251,7 +252,7 @@ namespace DVRClientKitModule
     /// ComConversionLoss marks that some signatures could not be expressed exactly, seen in the
     /// IntPtr parameters of GetData and GetFormat.
     /// </summary>
-    [ComConversionLoss, Guid("D6A657D2-11E4-46E2-95BF-D400CA15C1EA"), TypeLibType((short) 0x1040), ComImport]
+    [ComConversionLoss, Guid("D6A657D2-11E4-46E2-95BF-D400CA15C1EA"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), ComImport]
     public interface ICkSample
     {
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
@@ -279,9 +280,9 @@ namespace DVRClientKitModule
     }
 
     /// <summary>
-    /// TypeLibType 0x1000 without the dual flag; the sample is handed over as IUnknown.
+    /// TypeLibType FDispatchable without the dual flag; the sample is handed over as IUnknown.
     /// </summary>
-    [ComImport, TypeLibType((short) 0x1000), Guid("4C10B851-7CCC-4C91-8433-CD65FF2C3223")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable), Guid("4C10B851-7CCC-4C91-8433-CD65FF2C3223")]
     public interface ICkScreenInjector
     {
         [MethodImpl(MethodImplOptions.InternalCall)]

@@ -10,67 +10,67 @@ namespace DVRClientKitModule {
     /// </summary>
     [ComImport()]
     [GuidAttribute("49DABF3E-CA71-420A-B8A8-D5B542886000")]
-    [TypeLibTypeAttribute(((short)(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface IDVRClientKitEvents {
         
         // Called when connecting to a DVR server begins
-        [DispId(((int)(1)))]
+        [DispId(1)]
         void OnServerConnecting([In()] [MarshalAs(UnmanagedType.Interface)] ICkServer pServer);
         
         // Called when connection to a DVR server is complete
-        [DispId(((int)(2)))]
+        [DispId(2)]
         void OnServerConnected([In()] [MarshalAs(UnmanagedType.Interface)] ICkServer pServer, [In()] int nStatus);
         
         // Called when a connection is closing
-        [DispId(((int)(3)))]
+        [DispId(3)]
         void OnServerDisconnecting([In()] [MarshalAs(UnmanagedType.Interface)] ICkServer pServer, [In()] int nConnectionResult);
         
         // Called when a connection is closed
-        [DispId(((int)(4)))]
+        [DispId(4)]
         void OnServerDisconnected([In()] [MarshalAs(UnmanagedType.Interface)] ICkServer pServer, [In()] int nConnectionResult);
         
         // Called when a sample was received from a media source
-        [DispId(((int)(9)))]
+        [DispId(9)]
         void OnSample([In()] [MarshalAs(UnmanagedType.Interface)] ICkMediaDevice pMediaDevice, [In()] [MarshalAs(UnmanagedType.Interface)] CCkVideoSample pSample);
         
         // Called when a stream notifies that it detected motion
-        [DispId(((int)(10)))]
+        [DispId(10)]
         void OnMotion([In()] [MarshalAs(UnmanagedType.Interface)] ICkMediaDevice pMediaDevice);
         
         // Called when a stream sends a notification
-        [DispId(((int)(11)))]
+        [DispId(11)]
         void OnNotification([In()] [MarshalAs(UnmanagedType.Interface)] ICkMediaDevice pCkMediaDevice, [In()] int nCode, [In()] [MarshalAs(UnmanagedType.Struct)] object vParameters);
         
         // Called when a stored stream received a new sample
-        [DispId(((int)(20)))]
+        [DispId(20)]
         void OnStoredStreamSample([In()] [MarshalAs(UnmanagedType.Interface)] ICkStoredStream pStoredStream, [In()] System.DateTime fSampleTime);
         
         // Called when a live stream detects motion in a region
-        [DispId(((int)(21)))]
+        [DispId(21)]
         void OnMotionStarted([In()] [MarshalAs(UnmanagedType.Interface)] ICkMediaDevice pMediaDevice);
         
         // Called when a live stream detects that motion stopped in a region
-        [DispId(((int)(22)))]
+        [DispId(22)]
         void OnMotionStopped([In()] [MarshalAs(UnmanagedType.Interface)] ICkMediaDevice pMediaDevice);
         
         // Called when a recorder has been activated
-        [DispId(((int)(23)))]
+        [DispId(23)]
         void OnRecorderActivated([In()] [MarshalAs(UnmanagedType.Interface)] ICkMediaDevice pMediaDevice, [In()] DVRCLIENTKIT_RECORDERTYPE Type);
         
         // Called when a recorder has been deactivated
-        [DispId(((int)(24)))]
+        [DispId(24)]
         void OnRecorderDeactivated([In()] [MarshalAs(UnmanagedType.Interface)] ICkMediaDevice pMediaDevice, [In()] DVRCLIENTKIT_RECORDERTYPE Type);
         
         // Called by a stored stream when the video buffer state changes
-        [DispId(((int)(25)))]
+        [DispId(25)]
         void OnStoredStreamBuffering([In()] [MarshalAs(UnmanagedType.Interface)] ICkStoredStream pStoredStream, [In()] uint nBuffered, [In()] uint nBufferSize);
         
         // Called by a stored stream when the end or the begin of the stream is reached
-        [DispId(((int)(26)))]
+        [DispId(26)]
         void OnStoredStreamFinished([In()] [MarshalAs(UnmanagedType.Interface)] ICkStoredStream pStoredStream, [In()] DVRCLIENTKIT_STREAMPOSITION Position);
         
         // Called by a stored stream when an error has occurred
-        [DispId(((int)(27)))]
+        [DispId(27)]
         void OnStoredStreamError([In()] [MarshalAs(UnmanagedType.Interface)] ICkStoredStream pStoredStream, [In()] int nCode);
     }
 }

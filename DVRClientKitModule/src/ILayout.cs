@@ -8,19 +8,19 @@ namespace DVRClientKitModule {
     /// </summary>
     [ComImport()]
     [GuidAttribute("4AEAA332-7EBE-4BB9-9266-3FE3886E5D6C")]
-    [TypeLibTypeAttribute(((short)(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ILayout {
         
         /// <summary>
         /// Stores the layout.
         /// </summary>
-        [DispId(((int)(2)))]
+        [DispId(2)]
         void Save();
         
         /// <summary>
         /// Activates the layout.
         /// </summary>
-        [DispId(((int)(3)))]
+        [DispId(3)]
         void Activate();
     }
 }

@@ -8,7 +8,7 @@ namespace DVRClientKitModule {
     /// </summary>
     [ComImport()]
     [GuidAttribute("85DF8D8A-C95B-4007-8F96-C4C1C0B2014E")]
-    [TypeLibTypeAttribute(((short)(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ILayoutTour {
         
         /// <summary>

@@ -10,7 +10,7 @@ namespace DVRClientKitModule {
     /// </summary>
     [ComImport()]
     [GuidAttribute("3818AAC8-B3D4-4441-80B1-5E4D389700EF")]
-    [TypeLibTypeAttribute(((short)(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ILayoutTours : System.Collections.IEnumerable {
         
         /// <summary>
@@ -19,7 +19,7 @@ namespace DVRClientKitModule {
         /// stand for IEnumerable.GetEnumerator.
         /// </summary>
         [DispId(-4)]
-        [TypeLibFunc(((short)(1)))]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, Cust" +
             "omMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();

@@ -10,7 +10,7 @@ namespace DVRClientKitModule {
     /// </summary>
     [ComImport()]
     [GuidAttribute("4954C0F6-4D1C-4FE0-98ED-13B10253C35F")]
-    [TypeLibTypeAttribute(((short)(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
     public interface ILayouts : System.Collections.IEnumerable {
         
         /// <summary>
@@ -20,7 +20,7 @@ namespace DVRClientKitModule {
         /// this COM slot.
         /// </summary>
         [DispId(-4)]
-        [TypeLibFunc(((short)(1)))]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, Cust" +
             "omMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();

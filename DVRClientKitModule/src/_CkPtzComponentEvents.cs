@@ -15,7 +15,7 @@ namespace DVRClientKitModule {
     [ComImport()]
     [GuidAttribute("76D2767F-4D52-4C5E-871A-52622FB1DC33")]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeLibTypeAttribute(((short)(TypeLibTypeFlags.FDispatchable)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable)]
     public interface _CkPtzComponentEvents {
         
         // Called when a error occurs

@@ -4,7 +4,7 @@ namespace DVRClientTools
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ComImport, TypeLibType((short) 0x1040), Guid("45C56423-27D2-4D96-8F7B-A33FAE29D8DB")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("45C56423-27D2-4D96-8F7B-A33FAE29D8DB")]
     public interface IAudioRender
     {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]

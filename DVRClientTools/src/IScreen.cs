@@ -4,7 +4,7 @@ namespace DVRClientTools
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ComImport, TypeLibType((short) 0x1040), Guid("9E9FD193-8A22-429C-9831-22458B3F9699")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), Guid("9E9FD193-8A22-429C-9831-22458B3F9699")]
     public interface IScreen
     {
         // The vtable order of the properties is not known; they are placed by DispId around GetDirectDrawVideoInformation.

@@ -23,7 +23,7 @@ namespace DVRClientTools
     }
 
     // C# cannot declare the add_/remove_ methods of the provider as interface events, so this only marks the source interface.
-    [ComEventInterface(typeof(IScreenEventsEx), typeof(IScreenEventsEx_EventProvider)), ComVisible(false), TypeLibType((short) 0x10)]
+    [ComEventInterface(typeof(IScreenEventsEx), typeof(IScreenEventsEx_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface IScreenEventsEx_Event
     {
     }

@@ -5,7 +5,7 @@ namespace DVRClientTools
     using System.Runtime.InteropServices;
 
     // The DispIds of these events are not known.
-    [ComImport, Guid("56522539-3CD1-438C-96A6-66BCF25D2B25"), InterfaceType((short) 2), TypeLibType((short) 0x1000)]
+    [ComImport, Guid("56522539-3CD1-438C-96A6-66BCF25D2B25"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _ScreenEvents
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -39,7 +39,7 @@ namespace DVRClientTools
     }
 
     // C# cannot declare the add_/remove_ methods of the provider as interface events, so this only marks the source interface.
-    [ComEventInterface(typeof(_ScreenEvents), typeof(_ScreenEvents_EventProvider)), ComVisible(false), TypeLibType((short) 0x10)]
+    [ComEventInterface(typeof(_ScreenEvents), typeof(_ScreenEvents_EventProvider)), ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface _ScreenEvents_Event
     {
     }
